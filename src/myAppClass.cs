@@ -1,0 +1,404 @@
+using System;
+using Sense;
+using Sense.Db;
+using Sense.Forms;
+
+using System.Xml;
+
+namespace DorvoTec
+{
+  #region CLASS DatasetVORBELEGUNG_KOPF
+
+  /// <summary>
+  /// Defines the <see cref="DatasetVORBELEGUNG_KOPF"/> dataset class for the VORBELEGUNG_KOPF table.
+  /// </summary>
+  public class DatasetVORBELEGUNG_KOPF : ClassDbDataset
+  {
+    // Initializes the VORBELEGUNG_KOPF_fields array of Field items
+    private ClassDbField[] VORBELEGUNG_KOPF_fields = new ClassDbField[]
+    {
+      new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_PrimKey ),
+      new ClassDbField("HolzartKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty  ),
+      new ClassDbField("HolzsorteKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty  ),
+      new ClassDbField("QualitaetKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty  ),
+      new ClassDbField("ZusatzKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty  ),
+      new ClassDbField("Nennstaerke", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty   ),
+      new ClassDbField("Breite", ValidationType.IsNumeric, 2, 0, ClassDbField.BEHAVIOR_AllowEmpty   ),
+    };
+
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetVORBELEGUNG_KOPF()
+    {
+      // There is one default row per file, because pk_IDFile is the only primary key. The columns
+      // repeat the classification of AUSWERTUNG_KOPF (the Kuerzel columns, Nennstaerke, Breite)
+      // with identical sizes, so values copied between the two tables fit.
+      TableName = "VORBELEGUNG_KOPF";
+      // Fields refers to this instance's own array, built by the field initializer. Changing a
+      // name or size here changes how this table is read and written.
+      Fields = VORBELEGUNG_KOPF_fields;
+    }
+  }
+  #endregion CLASS DatasetVORBELEGUNG_KOPF
+  /// <summary>
+  /// cbData is one entry for a list control. It holds a display text and an Int32 ID, plus the
+  /// Int64 key parts of a head row and its Erfassungsart. The key parts are public fields without
+  /// any checks. The constructor takes them in the order IDFile, PaketNr, BlockNr, Erfassungsart.
+  /// </summary>
+  public class cbData
+  {
+    private String cbText;
+    private Int32 cbID;
+
+    public Int64 pk_IDFile;
+    public Int64 pk_PaketNr;
+    public Int64 pk_BlockNr;
+    public Int64 Erfassungsart;
+
+    public cbData(String text, Int32 id, Int64 IDFile, Int64 PaketNr, Int64 BlockNr, Int64 Eart)
+    {
+      this.cbText = text;
+      this.cbID = id;
+      pk_IDFile = IDFile;
+      pk_PaketNr = PaketNr;
+      pk_BlockNr = BlockNr;
+      Erfassungsart = Eart;
+    }
+
+    /// <summary>
+    /// cbData does not override ToString, so a list control shows TEXT only when told to display
+    /// this member.
+    /// </summary>
+    public string TEXT
+    {
+      get { return this.cbText; }
+      set { this.cbText = value; }
+    }
+
+    /// <summary>
+    /// The setter replaces only the stored ID. The key fields are left unchanged.
+    /// </summary>
+    public Int32 ID
+    {
+      get { return this.cbID; }
+      set { this.cbID = value; }
+    }
+  }
+  #region CLASS DatasetINPUTAFTER
+  /// <summary>
+  /// Defines the <see cref="DatasetINPUTAFTER"/> dataset class for the INPUTAFTER table.
+  /// </summary>
+  public class DatasetINPUTAFTER : ClassDbDataset
+  {
+    // Initializes the INPUTAFTER_fields array of Field items
+    private ClassDbField[] INPUTAFTER_fields = new ClassDbField[]
+    {
+      new ClassDbField("QualitaetKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Nennstaerke", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+    };
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetINPUTAFTER()
+    {
+      // INPUTAFTER has no primary key, and both columns may be empty. Their sizes match
+      // QualitaetKuerzel and Nennstaerke in the other tables.
+      TableName = "INPUTAFTER";
+      Fields = INPUTAFTER_fields;
+    }
+
+  }
+  #endregion CLASS DatasetINPUTAFTER
+
+  #region CLASS DatasetSTAMMDATENPOS
+
+  /// <summary>
+  /// Defines the <see cref="DatasetSTAMMDATENPOS"/> dataset class for the STAMMDATENPOS table.
+  /// </summary>
+  public class DatasetSTAMMDATENPOS : ClassDbDataset
+  {
+
+    // Initializes the STAMMDATENPOS_fields array of Field items
+		private ClassDbField[] STAMMDATENPOS_fields = new ClassDbField[]
+		{
+			new ClassDbField("tk_ID", ValidationType.IsNumeric, 2, 0, ClassDbField.BEHAVIOR_PrimKey ),
+			new ClassDbField("Kuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Bezeichnung", ValidationType.IsAny, 40, ClassDbField.BEHAVIOR_AllowEmpty ),
+		};
+
+		public DatasetSTAMMDATENPOS()
+    {
+      // tk_ID is the only key, with a numeric size of 2. Kuerzel has the same 3-character size as
+      // every …Kuerzel column elsewhere.
+      TableName = "STAMMDATENPOS";
+      Fields = STAMMDATENPOS_fields;
+    }
+  }
+	#endregion CLASS DatasetSTAMMDATENPOS
+
+  #region CLASS DatasetAUSWERTUNG_POS
+
+  /// <summary>
+  /// Defines the <see cref="DatasetAUSWERTUNG_POS"/> dataset class for the AUSWERTUNG_POS table.
+  /// </summary>
+  public class DatasetAUSWERTUNG_POS : ClassDbDataset
+  {
+    // Initializes the AUSWERTUNG_POS_fields array of Field items
+    private ClassDbField[] AUSWERTUNG_POS_fields = new ClassDbField[]
+    {
+      new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("pk_PaketNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("pk_BlockNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Nr", ValidationType.IsNumeric, 4, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Staerke", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Laenge", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_EinzelqualitaetID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Breite", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Querschnitt1", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Querschnitt2", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Stueck", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Menge", ValidationType.IsNumeric, 2, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Breite_Temp", ValidationType.IsNumeric, 4, 2, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Staerke_Temp", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Laenge_Temp", ValidationType.IsNumeric, 3, 2, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("EinzelqualitaetBezeichnung", ValidationType.IsAny, 5, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("m3", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("m2", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+    };
+
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetAUSWERTUNG_POS()
+    {
+      // AUSWERTUNG_POS has the same columns, sizes and order as POS. However, no column is marked
+      // as primary key and every column may be empty, so rows here are not tied to a unique key.
+      TableName = "AUSWERTUNG_POS";
+      Fields = AUSWERTUNG_POS_fields;
+    }
+  }
+  #endregion CLASS DatasetAUSWERTUNG_POS
+  #region CLASS DatasetAUSWERTUNG_KOPF
+
+  /// <summary>
+  /// Defines the <see cref="DatasetAUSWERTUNG_KOPF"/> dataset class for the AUSWERTUNG_KOPF table.
+  /// </summary>
+  public class DatasetAUSWERTUNG_KOPF : ClassDbDataset
+  {
+    // Initializes the AUSWERTUNG_KOPF_fields array of Field items
+    private ClassDbField[] AUSWERTUNG_KOPF_fields = new ClassDbField[]
+    {
+      new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("pk_PaketNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("pk_BlockNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_HolzartID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("HolzartKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_HolzsorteID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("HolzsorteKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_QualitaetID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("QualitaetKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_ZusatzID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("ZusatzKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Nennstaerke", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Breite", ValidationType.IsNumeric, 2, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("PartieNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Erfassungsart", ValidationType.IsNumeric, 1, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+     };
+
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetAUSWERTUNG_KOPF()
+    {
+      // The head carries the same key triple as the positions (pk_IDFile, pk_PaketNr, pk_BlockNr),
+      // but none of it is marked as primary key here. Each classification is stored twice, as
+      // tk_…ID and as its three-character Kuerzel. Both must be written together to stay
+      // consistent.
+      TableName = "AUSWERTUNG_KOPF";
+      Fields = AUSWERTUNG_KOPF_fields;
+    }
+  }
+  #endregion CLASS DatasetAUSWERTUNG_KOPF
+
+  
+
+  #region CLASS DatasetAUSWERTUNG_KOPF_POS
+
+  /// <summary>
+  /// Defines the <see cref="DatasetAUSWERTUNG_KOPF_POS"/> dataset class for the AUSWERTUNG_KOPF_POS table.
+  /// </summary>
+  public class DatasetAUSWERTUNG_KOPF_POS : ClassDbDataset
+  {
+    // Initializes the AUSWERTUNG_KOPF_POS_fields array of Field items
+    private ClassDbField[] AUSWERTUNG_KOPF_POS_fields = new ClassDbField[]
+    {
+      new ClassDbField("SumNum1", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumNum2", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumNum3", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumNum4", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumText1", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumText2", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumText3", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("SumText4", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+		  new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+		  new ClassDbField("pk_PaketNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("pk_BlockNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("tk_HolzartID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("HolzartKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("tk_HolzsorteID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("HolzsorteKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("tk_QualitaetID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("QualitaetKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("tk_ZusatzID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("ZusatzKuerzel", ValidationType.IsAny, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Nennstaerke", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("PartieNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Erfassungsart", ValidationType.IsNumeric, 1, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Nr", ValidationType.IsNumeric, 4, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Staerke", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Laenge", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_EinzelqualitaetID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Breite", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Querschnitt1", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Querschnitt2", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Stueck", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Menge", ValidationType.IsNumeric, 2, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("EinzelqualitaetBezeichnung", ValidationType.IsAny, 5, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("m3", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("m2", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+    };
+
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetAUSWERTUNG_KOPF_POS()
+    {
+      // This table joins the head columns of AUSWERTUNG_KOPF with the position columns of
+      // AUSWERTUNG_POS and adds eight sum columns. Breite appears only once, with the position
+      // sizes 9/0, not with the head sizes 2/0. The three _Temp columns are not part of it.
+      // SumText1 to SumText4 are declared IsNumeric like SumNum1 to SumNum4.
+      TableName = "AUSWERTUNG_KOPF_POS";
+      Fields = AUSWERTUNG_KOPF_POS_fields;
+    }
+  }
+  #endregion CLASS DatasetAUSWERTUNG_KOPF_POS
+
+  #region CLASS DatasetAUSWERTUNG_AUFMASS
+
+  /// <summary>
+  /// Defines the <see cref="DatasetAUSWERTUNG_AUFMASS"/> dataset class for the AUSWERTUNG_AUFMASS table.
+  /// </summary>
+  public class DatasetAUSWERTUNG_AUFMASS : ClassDbDataset
+  {
+    // Initializes the AUSWERTUNG_AUFMASS_fields array of Field items
+    private ClassDbField[] AUSWERTUNG_AUFMASS_fields = new ClassDbField[]
+    {
+      new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_PrimKey ),
+      new ClassDbField("AufmassNr", ValidationType.IsNumeric, 2, 0, ClassDbField.BEHAVIOR_PrimKey ),
+      new ClassDbField("pk_AufmassGUID", ValidationType.IsAny, 38, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("KundenKuerzel", ValidationType.IsAny, 10, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("KundenNr", ValidationType.IsNumeric, 10, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_KundeID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Datum", ValidationType.IsAny, 10, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("VermesserName", ValidationType.IsAny, 40, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("tk_VermesserID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("AuftragsNr", ValidationType.IsAny, 10, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Bemerkung1", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Bemerkung2", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Bemerkung3", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Due", ValidationType.IsNumeric, 1, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+      new ClassDbField("Datum2", ValidationType.IsAny, 10, ClassDbField.BEHAVIOR_AllowEmpty ),
+    };
+
+    /// <summary>
+    /// Default Constructor
+    /// </summary>
+    public DatasetAUSWERTUNG_AUFMASS()
+    {
+      // The primary key is pk_IDFile plus AufmassNr. pk_AufmassGUID is not part of the key despite
+      // its prefix. It allows 38 characters, the length of a GUID written with braces and hyphens
+      // (32 hex digits + 4 hyphens + 2 braces). Datum and Datum2 are text of 10 characters, enough
+      // for dd.MM.yyyy.
+      TableName = "AUSWERTUNG_AUFMASS";
+      Fields = AUSWERTUNG_AUFMASS_fields;
+    }
+  }
+  #endregion CLASS DatasetAUSWERTUNG_AUFMASS
+
+
+  #region CLASS DatasetPRINTERPROGRAMM
+
+  /// <summary>
+  /// Defines the <see cref="DatasetPRINTERPROGRAMM"/> dataset class for the PRINTERPROGRAMM table.
+  /// </summary>
+  public class DatasetPRINTERPROGRAMM : ClassDbDataset
+  {
+    // Initializes the PRINTERPROGRAMM_fields array of Field items
+		private ClassDbField[] PRINTERPROGRAMM_fields = new ClassDbField[]
+		{
+			new ClassDbField("Bemerkungen1", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Bemerkungen2", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Bemerkungen3", ValidationType.IsAny, 35, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf1_1", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf1_2", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf1_3", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Fuss1_1", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Fuss1_2", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf2_1", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf2_2", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Kopf2_3", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Fuss2_1", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Fuss2_2", ValidationType.IsAny, 50, ClassDbField.BEHAVIOR_AllowEmpty ),
+		};
+		public DatasetPRINTERPROGRAMM()
+    {
+      // PRINTERPROGRAMM has no primary key. Bemerkungen1 to Bemerkungen3 allow 35 characters, the
+      // same as Bemerkung1 to Bemerkung3 in AUSWERTUNG_AUFMASS. Header and footer lines allow 50.
+      TableName = "PRINTERPROGRAMM";
+      Fields = PRINTERPROGRAMM_fields;
+    }
+  }
+  #endregion CLASS DatasetPRINTERPROGRAMM
+
+
+  #region CLASS DatasetPOS
+
+  /// <summary>
+  /// Defines the <see cref="DatasetPOS"/> dataset class for the POS table.
+  /// </summary>
+  public class DatasetPOS : ClassDbDataset
+  {
+    // Initializes the POS_fields array of Field items
+		private ClassDbField[] POS_fields = new ClassDbField[]
+		{
+			new ClassDbField("pk_IDFile", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_PrimKey ),
+			new ClassDbField("pk_PaketNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_PrimKey ),
+			new ClassDbField("pk_BlockNr", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_PrimKey ),
+			new ClassDbField("Nr", ValidationType.IsNumeric, 4, 0, ClassDbField.BEHAVIOR_PrimKey ),
+			new ClassDbField("Staerke", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Laenge", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("tk_EinzelqualitaetID", ValidationType.IsNumeric, 6, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Breite", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Querschnitt1", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Querschnitt2", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Stueck", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Menge", ValidationType.IsNumeric, 2, 3, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Breite_Temp", ValidationType.IsNumeric, 4, 2, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Staerke_Temp", ValidationType.IsNumeric, 3, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("Laenge_Temp", ValidationType.IsNumeric, 3, 2, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("EinzelqualitaetBezeichnung", ValidationType.IsAny, 5, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("m3", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+			new ClassDbField("m2", ValidationType.IsNumeric, 9, 0, ClassDbField.BEHAVIOR_AllowEmpty ),
+		};
+
+		public DatasetPOS()
+    {
+      // Positions use a four-part primary key. A position is identified by pk_IDFile, pk_PaketNr,
+      // pk_BlockNr and Nr together, so Nr counts only within one block of one package of one file.
+      TableName = "POS";
+      Fields = POS_fields;
+    }
+  }
+  #endregion CLASS DatasetPOS
+}
