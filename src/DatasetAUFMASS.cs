@@ -1,4 +1,3 @@
-using Sense;
 using Sense.Db;
 using Sense.Forms;
 

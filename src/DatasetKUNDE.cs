@@ -1,5 +1,4 @@
 using Sense.Db;
-using Sense.Common;
 using Sense.Forms;
 
 namespace DorvoTec

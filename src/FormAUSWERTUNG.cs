@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Sense.Forms;
-using Sense.Printer;
 using Sense.Db;
 
 namespace DorvoTec

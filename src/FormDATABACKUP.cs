@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Sense.Forms;
-using Sense.Printer;
 using System.IO;
-using OpenNETCF.WindowsCE;
 
 namespace DorvoTec
 {

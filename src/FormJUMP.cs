@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Windows;
 using System.Drawing;
 using OpenNETCF.Windows.Forms;
-using OpenNETCF.WindowsCE;
 using System.Collections;
 
 namespace DorvoTec

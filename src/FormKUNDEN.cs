@@ -5,7 +5,6 @@ using System.Data;
 
 using Sense.Forms;
 using Sense.Db;
-using Sense.Serial;
 
 namespace DorvoTec
 {

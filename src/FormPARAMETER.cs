@@ -3,18 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO.Ports;
-using OpenNETCF.IO.Serial;
 
-using Sense.Datenkern.Def;
-using Sense.Datenkern;
-using Sense.EReader;
-using Sense.Ftp;
 using Sense.Db;
 using Sense.Forms;
-using Sense.Scales;
-using Sense.Printer;
-using Sense.Reader;
-using Sense.IO;
 
 
 

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Reflection;
 
-using Sense;
 using Sense.Db;
 using Sense.Forms;
-using Sense.Helpers;
 
 namespace DorvoTec
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Sense.Db;
 using Sense.Forms;
+using ValidationType = Sense.Forms.ValidationType;
 
 namespace DorvoTec
 {

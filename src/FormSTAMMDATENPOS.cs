@@ -5,15 +5,8 @@ using System.Windows.Forms;
 
 using System.Data.SqlServerCe;
 
-using Sense;
-using Sense.WinDb;
 using Sense.Forms;
 using Sense.Db;
-using Sense.File;
-using Sense.Strings;
-using Sense.Xml;
-using Sense.Win;
-using Sense.Math;
 
 namespace DorvoTec
 {

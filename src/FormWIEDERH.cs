@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.IO;
-using Sense;
 using Sense.Db;
 using Sense.Forms;
 

@@ -1,6 +1,4 @@
-using Sense;
 using Sense.Db;
-using Sense.Common;
 using Sense.Forms;
 
 namespace DorvoTec

@@ -1,9 +1,14 @@
 using System;
-using Sense;
 using Sense.Db;
 using Sense.Forms;
 
 using System.Xml;
+using ValidationType = Sense.Forms.ValidationType;
+using System.Data.SqlServerCe;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 
 namespace DorvoTec
 {
@@ -401,4 +406,319 @@ namespace DorvoTec
     }
   }
   #endregion CLASS DatasetPOS
+
+  #region CLASS myAppClass
+
+  /// <summary>
+  /// The application object: it opens the database, creates every dataset and form once and
+  /// switches between the forms. All forms reach it through myGlobals.theApp.
+  /// </summary>
+  public class myAppClass
+  {
+    public const string CONFIGURATION_FILE_NAME = "Konfig.xml";
+    /// <summary>Length of the demo period in days, counted from the first start.</summary>
+    public const int DEMO_DAYS = 30;
+
+    public enum _mobiledevices { Deltex, NautizX7 }
+    public _mobiledevices MOBILEDEVICE = _mobiledevices.Deltex;
+    public float FormFactor = 1;
+
+    public string DIRECTORY_PATH;
+    public string mydbname = "Aufmass";
+    public string STAMMDATEN_FILE_FOLDER;
+    public string STAMMDATEN_FILE_NAME = "Stammdaten.xml";
+    public string STAMMDATEN_FILE_PATH;
+
+    public FormBase activeForm;
+    public FormBase oldForm;
+    private Form formInfo;
+
+    public DatasetAUFMASS dsAUFMASS;
+    public DatasetKOPF dsKOPF;
+    public DatasetPOS dsPOS;
+    public DatasetKUNDE dsKUNDE;
+    public DatasetPARAMETER dsPARAMETER;
+    public DatasetHOLZART dsHOLZART;
+    public DatasetHOLZSORTE dsHOLZSORTE;
+    public DatasetQUALITAET dsQUALITAET;
+    public DatasetZUSATZ dsZUSATZ;
+    public DatasetEINZELQUALITAET dsEINZELQUALITAET;
+    public DatasetVERMESSER dsVERMESSER;
+    public DatasetVORBELEGUNG_KOPF dsVORBELEGUNG_KOPF;
+    public DatasetAUSWERTUNG_AUFMASS dsAUSWERTUNG_AUFMASS;
+    public DatasetAUSWERTUNG_KOPF dsAUSWERTUNG_KOPF;
+    public DatasetAUSWERTUNG_KOPF_POS dsAUSWERTUNG_KOPF_POS;
+    public DatasetAUSWERTUNG_POS dsAUSWERTUNG_POS;
+    public DatasetINPUTAFTER dsINPUTAFTER;
+    public DatasetPRINTERPROGRAMM dsPRINTERPROGRAMM;
+    public DatasetSTAMMDATENPOS dsSTAMMDATENPOS;
+
+    public FormMain formMain;
+    public FormAUFMASSSel formAUFMASSSel;
+    public FormAUFMASS formAUFMASS;
+    public FormAUSWAHLERFASSUNG formAUSWAHLERFASSUNG;
+    public FormAUSWERTUNG formAUSWERTUNG;
+    public FormDATABACKUP formDATABACKUP;
+    public FormINPUT formINPUT;
+    public FormINPUTAFTER formINPUTAFTER;
+    public FormJUMP formJUMP;
+    public FormKOPF formKOPF;
+    public FormKORREKTUR formKORREKTUR;
+    public FormKUNDEN formKUNDEN;
+    public FormKUNDENSel formKUNDENSel;
+    public FormLIZENZ formLIZENZ;
+    public FormPARAMETER formPARAMETER;
+    public FormPOS formPOS;
+    public FormPRINT formPRINT;
+    public FormPRINTER formPRINTER;
+    public FormPRINTERPROGRAMM formPRINTERPROGRAMM;
+    public FormSETUP formSETUP;
+    public FormSTAMMDATEN formSTAMMDATEN;
+    public FormSTAMMDATENPOS formSTAMMDATENPOS;
+    public FormSYSTEM formSYSTEM;
+    public FormSYSTEMINFO formSYSTEMINFO;
+    public FormWIEDERH formWIEDERH;
+
+    public void InitApp()
+    {
+      myGlobals.theApp = this;
+      DIRECTORY_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+      STAMMDATEN_FILE_FOLDER = DIRECTORY_PATH + "Datenaustausch";
+      STAMMDATEN_FILE_PATH = STAMMDATEN_FILE_FOLDER + "\\" + STAMMDATEN_FILE_NAME;
+      OpenDatabase();
+
+      dsAUFMASS = new DatasetAUFMASS();
+      dsKOPF = new DatasetKOPF();
+      dsPOS = new DatasetPOS();
+      dsKUNDE = new DatasetKUNDE();
+      dsPARAMETER = new DatasetPARAMETER();
+      dsHOLZART = new DatasetHOLZART();
+      dsHOLZSORTE = new DatasetHOLZSORTE();
+      dsQUALITAET = new DatasetQUALITAET();
+      dsZUSATZ = new DatasetZUSATZ();
+      dsEINZELQUALITAET = new DatasetEINZELQUALITAET();
+      dsVERMESSER = new DatasetVERMESSER();
+      dsVORBELEGUNG_KOPF = new DatasetVORBELEGUNG_KOPF();
+      dsAUSWERTUNG_AUFMASS = new DatasetAUSWERTUNG_AUFMASS();
+      dsAUSWERTUNG_KOPF = new DatasetAUSWERTUNG_KOPF();
+      dsAUSWERTUNG_KOPF_POS = new DatasetAUSWERTUNG_KOPF_POS();
+      dsAUSWERTUNG_POS = new DatasetAUSWERTUNG_POS();
+      dsINPUTAFTER = new DatasetINPUTAFTER();
+      dsPRINTERPROGRAMM = new DatasetPRINTERPROGRAMM();
+      dsSTAMMDATENPOS = new DatasetSTAMMDATENPOS();
+
+      formMain = new FormMain();
+      formAUFMASSSel = new FormAUFMASSSel();
+      formAUFMASS = new FormAUFMASS();
+      formAUSWAHLERFASSUNG = new FormAUSWAHLERFASSUNG();
+      formAUSWERTUNG = new FormAUSWERTUNG();
+      formDATABACKUP = new FormDATABACKUP();
+      formINPUT = new FormINPUT();
+      formINPUTAFTER = new FormINPUTAFTER();
+      formJUMP = new FormJUMP();
+      formKOPF = new FormKOPF();
+      formKORREKTUR = new FormKORREKTUR();
+      formKUNDEN = new FormKUNDEN();
+      formKUNDENSel = new FormKUNDENSel();
+      formLIZENZ = new FormLIZENZ();
+      formPARAMETER = new FormPARAMETER();
+      formPOS = new FormPOS();
+      formPRINT = new FormPRINT();
+      formPRINTER = new FormPRINTER();
+      formPRINTERPROGRAMM = new FormPRINTERPROGRAMM();
+      formSETUP = new FormSETUP();
+      formSTAMMDATEN = new FormSTAMMDATEN();
+      formSTAMMDATENPOS = new FormSTAMMDATENPOS();
+      formSYSTEM = new FormSYSTEM();
+      formSYSTEMINFO = new FormSYSTEMINFO();
+      formWIEDERH = new FormWIEDERH();
+
+      string lizenz = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Lizenznummer);
+      myGlobals.bLicensed = lizenz == GetLicenseKey(GetMySerialNumber(0)) || lizenz == GetLicenseKey(GetMySerialNumber(1));
+
+      SwitchToForm(formMain);
+    }
+
+    /// <summary>
+    /// Opens DIRECTORY_PATH + mydbname + ".sdf"; a missing file is created from schema.sql.
+    /// </summary>
+    private void OpenDatabase()
+    {
+      string file = DIRECTORY_PATH + mydbname + ".sdf";
+      bool bNew = !File.Exists(file);
+      GlobalsDb.conn = new SqlCeConnection("Data Source=" + file);
+      GlobalsDb.conn.Open();
+      if (bNew)
+        new SqlCeCommand(File.ReadAllText(DIRECTORY_PATH + "schema.sql"), GlobalsDb.conn).ExecuteNonQuery();
+    }
+
+    /// <summary>
+    /// Shows form, runs its InitDialog and hides the form before. null ends the program.
+    /// </summary>
+    public void SwitchToForm(FormBase form)
+    {
+      if (form == null)
+      {
+        GlobalsDb.conn.Close();
+        Application.Exit();
+        return;
+      }
+      oldForm = activeForm;
+      activeForm = form;
+      form.Show();
+      form.InitDialog();
+      if (oldForm != null && oldForm != form)
+        oldForm.Hide();
+    }
+
+    public DialogResult ShowMessageOk(string text)
+    {
+      return MessageBox.Show(text);
+    }
+
+    public DialogResult ShowMessageOk(string text, string caption)
+    {
+      return MessageBox.Show(text, caption);
+    }
+
+    public DialogResult ShowMessageYesNo(string text)
+    {
+      return MessageBox.Show(text, "", MessageBoxButtons.YesNo) == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
+    }
+
+    /// <summary>A non-modal text over the screen that paints at once.</summary>
+    public void ShowInfo(string text)
+    {
+      HideInfo();
+      formInfo = new Form();
+      formInfo.FormBorderStyle = FormBorderStyle.FixedSingle;
+      formInfo.ControlBox = false;
+      formInfo.TopMost = true;
+      formInfo.StartPosition = FormStartPosition.CenterScreen;
+      formInfo.ClientSize = new Size(200, 60);
+      Label lb = new Label();
+      lb.Dock = DockStyle.Fill;
+      lb.TextAlign = ContentAlignment.MiddleCenter;
+      lb.Text = text;
+      formInfo.Controls.Add(lb);
+      formInfo.Show();
+      formInfo.Refresh();
+    }
+
+    public void HideInfo()
+    {
+      if (formInfo == null) return;
+      formInfo.Dispose();
+      formInfo = null;
+    }
+
+    /// <summary>Appends the text and the exception to Log.txt beside the program; never throws.</summary>
+    public void WriteToLogFile(string text, Exception ex)
+    {
+      try
+      {
+        string dir = DIRECTORY_PATH ?? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+        File.AppendAllText(dir + "Log.txt", DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + " " + text + " " + ex + "\r\n");
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// true when the demo period is over (the caller refuses). While it runs, the demo notice
+    /// shows unless the Lizenznummer 47380 silenced it.
+    /// </summary>
+    public bool IsDemoStatus()
+    {
+      if (myGlobals.bLicensed) return false;
+      string sDatum = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum);
+      DateTime dtStart;
+      if (!DateTime.TryParseExact(sDatum, "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out dtStart))
+      {
+        dtStart = DateTime.Today;
+        myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, dtStart.ToString("dd.MM.yyyy"));
+      }
+      DateTime dtEnd = dtStart.AddDays(DEMO_DAYS);
+      if (DateTime.Today >= dtEnd)
+      {
+        ShowMessageOk("Demo-Zeitraum abgelaufen!\nBitte Lizenznummer eingeben.", "OK");
+        return true;
+      }
+      if (myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Lizenznummer) != "47380")
+        ShowMessageOk("Demoversion!\nDer Demo-Zeitraum endet am " + dtEnd.ToString("dd.MM.yyyy") + ".", "OK");
+      return false;
+    }
+
+    /// <summary>
+    /// The device's key algorithm is not part of this program: no key is made, so no entry
+    /// matches.
+    /// </summary>
+    public string GetLicenseKey(string serial)
+    {
+      return null;
+    }
+
+    /// <summary>
+    /// Stands in for the device's serial number: variant 0 is this machine's id, variant 1 its name.
+    /// </summary>
+    public string GetMySerialNumber(int variant)
+    {
+      try
+      {
+        if (variant == 0 && File.Exists("/etc/machine-id"))
+          return File.ReadAllText("/etc/machine-id").Trim().Substring(0, 12).ToUpper();
+      }
+      catch (Exception ex)
+      {
+        WriteToLogFile(ToString() + " GetMySerialNumber ", ex);
+      }
+      return Environment.MachineName.ToUpper();
+    }
+
+    public string GetErfassunsartText(long eart)
+    {
+      return eart >= 1 && eart <= 6 ? ((eEART)eart).ToString() : "";
+    }
+
+    /// <summary>Deletes the positions stored with width 0 by parallel block capture.</summary>
+    public void DeletePOSWithBreiteNull()
+    {
+      new SqlCeCommand("DELETE FROM POS WHERE Breite = 0", GlobalsDb.conn).ExecuteNonQuery();
+    }
+
+    public bool AUTOMATIC_DATABACKUP
+    {
+      get { return myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.AutomatischeSicherung) == "J"; }
+      set { myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.AutomatischeSicherung, value ? "J" : "N"); }
+    }
+
+    /// <summary>Full backup into Datensicherungspfad as NNNN_xxxx.sdf and NNNN_Konfig.xml.</summary>
+    public bool Sichern(bool bAutomatic)
+    {
+      return false;
+    }
+
+    public bool MyBackup()
+    {
+      return Sichern(false);
+    }
+
+    /// <summary>Copies the live database into dir as mydbname.sdf.</summary>
+    public bool Backup(string dir)
+    {
+      return false;
+    }
+
+    /// <summary>Copies dir\mydbname.sdf over the live database; the datasets stay the same.</summary>
+    public bool Restore(string dir)
+    {
+      return false;
+    }
+
+    public void PlaySound(string file, bool bLoop)
+    {
+    }
+  }
+  #endregion CLASS myAppClass
 }

@@ -74,7 +74,7 @@ namespace DorvoTec
 				xmlDoc.XmlResolver = null;
 				// The file is looked up next to the executing assembly, not in the current
 				// directory.
-				sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+				sPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 				sPath = sPath + "\\" + FileName;
 				// If the file is missing, only a message is shown. The document stays empty, so
 				// every Read returns an empty string.
