@@ -1,0 +1,92 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DorvoTec.Tests
+{
+  public class StartTests
+  {
+    [Fact]
+    public void StartShowsMainMenuWithTitle()
+    {
+      TestApp.Run(app =>
+      {
+        Assert.Same(myGlobals.theApp, app);
+        Assert.Same(app.formMain, app.activeForm);
+        Assert.True(app.formMain.Visible);
+        Assert.Equal("Schnittholzerfassung\nV" + myGlobals.Version, TestApp.Control<Label>(app.formMain, "lbTitle").Text);
+      });
+    }
+
+    [Fact]
+    public void MainMenuKeysOpenTheirScreens()
+    {
+      TestApp.Run(app =>
+      {
+        TestApp.Tap(app.formMain, "btEinstellungen");
+        Assert.Same(app.formSETUP, app.activeForm);
+        Assert.False(app.formMain.Visible);
+        TestApp.Tap(app.formSETUP, "btClose");
+        Assert.Same(app.formMain, app.activeForm);
+        TestApp.Tap(app.formMain, "btInfo");
+        Assert.Same(app.formSYSTEMINFO, app.activeForm);
+      });
+    }
+
+    [Fact]
+    public void QuitAsksAndEndsOnlyOnYes()
+    {
+      TestApp.Run(app =>
+      {
+        using (MessageBoxes boxes = new MessageBoxes("No"))
+        {
+          TestApp.Tap(app.formMain, "btClose");
+          Assert.Equal(new[] { "Programm beenden?" }, boxes.Texts);
+        }
+        Assert.Same(app.formMain, app.activeForm);
+        Assert.Equal(System.Data.ConnectionState.Open, Sense.Db.GlobalsDb.conn.State);
+        using (new MessageBoxes("Yes"))
+          TestApp.Tap(app.formMain, "btClose");
+        Assert.Equal(System.Data.ConnectionState.Closed, Sense.Db.GlobalsDb.conn.State);
+      });
+    }
+
+    [Fact]
+    public void DemoCheckBranches()
+    {
+      TestApp.Run(app =>
+      {
+        myConfiguration c = myGlobals.Configuration;
+        // The first check starts the demo period today; the notice shows and nothing is refused.
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          Assert.False(app.IsDemoStatus());
+          Assert.Single(boxes.Texts);
+        }
+        Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy"), c.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum));
+        // 47380 silences the notice while the period runs.
+        c.Write(myConfiguration._ALLGEMEIN, myConfiguration.Lizenznummer, "47380");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          Assert.False(app.IsDemoStatus());
+          Assert.Empty(boxes.Texts);
+        }
+        // Once the period is over, the check refuses, 47380 or not, and the main menu stays closed.
+        c.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, DateTime.Today.AddDays(-myAppClass.DEMO_DAYS).ToString("dd.MM.yyyy"));
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(app.formMain, "btStammdaten");
+          Assert.Single(boxes.Texts);
+        }
+        Assert.Same(app.formMain, app.activeForm);
+        // A licensed program skips the check.
+        myGlobals.bLicensed = true;
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          Assert.False(app.IsDemoStatus());
+          Assert.Empty(boxes.Texts);
+        }
+      });
+    }
+  }
+}
