@@ -184,18 +184,18 @@ namespace Sense.Db
     {
       try
       {
-        long? id;
-        var cmd = new SqlCeCommand("", GlobalsDb.conn);
-        using (cmd)
+        long? id = null;
+        bool insert = Eof || pos < 0;
+        using (var cmd = new SqlCeCommand("", GlobalsDb.conn))
         {
           var names = new List<string>();
           var sets = new List<string>();
           for (int i = 0; i < Fields.Length; i++)
           {
             object v = Fields[i].DbValue;
-            if (!Eof && pos >= 0 || v != null) { cmd.Parameters.AddWithValue("@p" + i, v); names.Add(Fields[i].Name); sets.Add(Fields[i].Name + " = @p" + i); }
+            if (!insert || v != null) { cmd.Parameters.AddWithValue("@p" + i, v); names.Add(Fields[i].Name); sets.Add(Fields[i].Name + " = @p" + i); }
           }
-          if (Eof || pos < 0)
+          if (insert)
           {
             cmd.CommandText = names.Count == 0 ? "INSERT INTO " + TableName + " DEFAULT VALUES"
               : "INSERT INTO " + TableName + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", sets.ConvertAll(x => x.Substring(x.IndexOf('@')))) + ")";
@@ -205,12 +205,11 @@ namespace Sense.Db
           }
           else
           {
-            id = RowId();
-            if (id == null) throw new InvalidOperationException("The current row has no " + Identity);
-            cmd.Parameters.AddWithValue("@id", id);
+            long? row = RowId();
+            if (row == null) throw new InvalidOperationException("The current row has no " + Identity);
+            cmd.Parameters.AddWithValue("@id", row);
             cmd.CommandText = "UPDATE " + TableName + " SET " + string.Join(", ", sets) + " WHERE " + Identity + " = @id";
             cmd.ExecuteNonQuery();
-            id = null;
           }
         }
         Refetch(id);
@@ -237,9 +236,8 @@ namespace Sense.Db
       if (lastSelect == null) { pos = rows.Count; return; }
       Fetch();
       int c = Col(Identity);
-      if (insertedId != null)
-        pos = c < 0 ? rows.Count : Math.Max(rows.FindIndex(r => !(r[c] is DBNull) && Convert.ToInt64(r[c]) == insertedId), -1) is int i && i >= 0 ? i : rows.Count;
-      else pos = Math.Min(pos, rows.Count);
+      int i = insertedId == null || c < 0 ? -1 : rows.FindIndex(r => !(r[c] is DBNull) && Convert.ToInt64(r[c]) == insertedId);
+      pos = insertedId == null ? Math.Min(pos, rows.Count) : i >= 0 ? i : rows.Count;
     }
   }
 
@@ -273,19 +271,18 @@ namespace Sense.Db
     }
 
     /// <summary>Focusing a box of another page shows that page first.</summary>
-    public new bool Focus()
+    public new bool Focus() { ShowOwnPage(); return base.Focus(); }
+
+    private void ShowOwnPage()
     {
       if (FindForm() is FormDb f && Page != 0 && (Page & f.Page) == 0) { f.Page = Page & (~Page + 1); f.ShowPage(); }
-      return base.Focus();
     }
 
+    /// <summary>Shows the box's page and switches to its keyboard.</summary>
     protected override void OnGotFocus(EventArgs e)
     {
-      if (FindForm() is FormDb f)
-      {
-        if (Page != 0 && (Page & f.Page) == 0) { f.Page = Page & (~Page + 1); f.ShowPage(); }
-        if (Keyboard != null) f.SetKeyboard(Keyboard);
-      }
+      ShowOwnPage();
+      if (Keyboard != null && FindForm() is FormDb f) f.SetKeyboard(Keyboard);
       base.OnGotFocus(e);
     }
 
