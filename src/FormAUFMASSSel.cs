@@ -872,10 +872,10 @@ namespace DorvoTec
 			
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("\\Software\\MobileSchnittholz\\Aufmass", true);
+				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass", true);
 				if (key == null)
 				{
-					key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("\\Software\\MobileSchnittholz\\Aufmass");
+					key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\MobileSchnittholz\\Aufmass");
 					key.SetValue("sortField", sortField, Microsoft.Win32.RegistryValueKind.DWord);
 					key.SetValue("sortOrder", sortOrder, Microsoft.Win32.RegistryValueKind.DWord);
 				}
@@ -884,7 +884,7 @@ namespace DorvoTec
 			{
 				// If opening the key throws, the key is created again and the defaults are written
 				// before they are read back.
-				key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("\\Software\\MobileSchnittholz\\Aufmass");
+				key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\MobileSchnittholz\\Aufmass");
 				key.SetValue("sortField", sortField, Microsoft.Win32.RegistryValueKind.DWord);
 				key.SetValue("sortOrder", sortOrder, Microsoft.Win32.RegistryValueKind.DWord);
 			}
@@ -911,7 +911,7 @@ namespace DorvoTec
 
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("\\Software\\MobileSchnittholz\\Aufmass", true);
+				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass", true);
 			}
 			catch (Exception)
 			{}
