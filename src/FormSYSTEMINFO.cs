@@ -251,6 +251,7 @@ namespace DorvoTec
 	/// Field order and sizes mirror the native power structure; reordering, retyping or removing
 	/// members breaks the interop call, including the Reserved padding bytes.
 	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
 	public class SYSTEM_POWER_STATUS_EX 
 	{
 		public byte ACLineStatus;

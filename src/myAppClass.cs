@@ -693,10 +693,35 @@ namespace DorvoTec
       set { myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.AutomatischeSicherung, value ? "J" : "N"); }
     }
 
-    /// <summary>Full backup into Datensicherungspfad as NNNN_xxxx.sdf and NNNN_Konfig.xml.</summary>
+    /// <summary>
+    /// Full backup into Datensicherungspfad under the next number: NNNN_0001.sdf and
+    /// NNNN_Konfig.xml. Automatic backups (true) report errors only to the log file.
+    /// </summary>
     public bool Sichern(bool bAutomatic)
     {
-      return false;
+      try
+      {
+        string dir = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datensicherungspfad);
+        Directory.CreateDirectory(dir);
+        int iMaxNr = 0;
+        foreach (FileInfo fi in new DirectoryInfo(dir).GetFiles("????_????.sdf"))
+        {
+          int iNr;
+          if (int.TryParse(fi.Name.Substring(0, 4), out iNr) && iNr > iMaxNr)
+            iMaxNr = iNr;
+        }
+        string prefix = dir + "\\" + (iMaxNr + 1).ToString("0000") + "_";
+        CopyDatabase(DIRECTORY_PATH + mydbname + ".sdf", prefix + "0001.sdf");
+        File.Copy(DIRECTORY_PATH + CONFIGURATION_FILE_NAME, prefix + "Konfig.xml", true);
+        return true;
+      }
+      catch (Exception ex)
+      {
+        WriteToLogFile(ToString() + " Sichern ", ex);
+        if (!bAutomatic)
+          ShowMessageOk("Datensicherung: Fehler: " + ex.Message, "OK");
+        return false;
+      }
     }
 
     public bool MyBackup()
@@ -707,17 +732,53 @@ namespace DorvoTec
     /// <summary>Copies the live database into dir as mydbname.sdf.</summary>
     public bool Backup(string dir)
     {
-      return false;
+      try
+      {
+        Directory.CreateDirectory(dir);
+        CopyDatabase(DIRECTORY_PATH + mydbname + ".sdf", dir + "\\" + mydbname + ".sdf");
+        return true;
+      }
+      catch (Exception ex)
+      {
+        WriteToLogFile(ToString() + " Backup ", ex);
+        return false;
+      }
     }
 
-    /// <summary>Copies dir\mydbname.sdf over the live database; the datasets stay the same.</summary>
-    public bool Restore(string dir)
+    /// <summary>
+    /// Copies dir\mydbname.sdf over the live database; the datasets stay the same and read the
+    /// restored rows when their forms open. Errors go to the caller.
+    /// </summary>
+    public void Restore(string dir)
     {
-      return false;
+      CopyDatabase(dir + "\\" + mydbname + ".sdf", DIRECTORY_PATH + mydbname + ".sdf");
     }
 
+    /// <summary>Copies a database file with the connection closed, and reopens it.</summary>
+    private void CopyDatabase(string from, string to)
+    {
+      GlobalsDb.conn.Close();
+      try
+      {
+        File.Copy(from, to, true);
+      }
+      finally
+      {
+        GlobalsDb.conn.Open();
+      }
+    }
+
+    /// <summary>Plays a sound file beside the program once; the only caller passes false.</summary>
     public void PlaySound(string file, bool bLoop)
     {
+      try
+      {
+        new OpenNETCF.Media.SoundPlayer(DIRECTORY_PATH + file).Play();
+      }
+      catch (Exception ex)
+      {
+        WriteToLogFile(ToString() + " PlaySound ", ex);
+      }
     }
   }
   #endregion CLASS myAppClass
