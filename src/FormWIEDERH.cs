@@ -60,6 +60,8 @@ namespace DorvoTec
 
       DirectoryInfo di = new DirectoryInfo(tcMainDir);
       FileInfo[] fi = di.GetFiles("????_????.sdf");
+      // In name order, the highest number found so far is the entry just added at the end.
+      Array.Sort(fi, (a, b) => a.Name.CompareTo(b.Name));
       long aktualnr = 0;
       foreach (FileInfo f in fi)
       {
