@@ -20,11 +20,18 @@ namespace DorvoTec.Tests
       return (long)new SqlCeCommand(sql, GlobalsDb.conn).ExecuteScalar();
     }
 
-    /// <summary>A fresh backup folder of the test's own.</summary>
-    static string NewBackupFolder()
+    /// <summary>Runs the body with a fresh backup folder of the test's own, deleted afterwards.</summary>
+    static void RunWithBackupFolder(Action<myAppClass, string> body)
     {
       string dir = Path.Combine(Path.GetTempPath(), "DorvoTecSystemTests", Guid.NewGuid().ToString("N"));
-      return dir;
+      try
+      {
+        TestApp.Run(app => body(app, dir));
+      }
+      finally
+      {
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+      }
     }
 
     /// <summary>Main menu › Einstellungen › Datensicherung, with the test's own backup folder typed in.</summary>
@@ -144,8 +151,7 @@ namespace DorvoTec.Tests
     [Fact]
     public void DataBackupNumbersTheBackupsUpAndKeepsItsSettings()
     {
-      string dir = NewBackupFolder();
-      TestApp.Run(app =>
+      RunWithBackupFolder((app, dir) =>
       {
         FormDATABACKUP form = OpenDataBackup(app, dir);
         Label last = TestApp.Control<Label>(form, "lbLetzteSicherung");
@@ -169,8 +175,7 @@ namespace DorvoTec.Tests
     [Fact]
     public void RestoreBringsBackTheChosenBackupAndItsSettings()
     {
-      string dir = NewBackupFolder();
-      TestApp.Run(app =>
+      RunWithBackupFolder((app, dir) =>
       {
         string insert = "INSERT INTO VERMESSER (tk_VermesserID, Name) VALUES ({0}, 'V{0}')";
         new SqlCeCommand(string.Format(insert, 1), GlobalsDb.conn).ExecuteNonQuery();
@@ -210,10 +215,28 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void BackupIntoAFolderThatCannotBeMadeReportsTheError()
+    {
+      RunWithBackupFolder((app, dir) =>
+      {
+        Directory.CreateDirectory(Path.GetDirectoryName(dir));
+        File.WriteAllText(dir, "");
+        FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
+        using (MessageBoxes boxes = new MessageBoxes("Yes"))
+        {
+          TestApp.Tap(form, "btBackup");
+          Assert.Equal(2, boxes.Texts.Count);
+          Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
+        }
+        Assert.Equal("\nKeine Sicherung vorhanden!", TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
+        File.Delete(dir);
+      });
+    }
+
+    [Fact]
     public void BackupFromTheMeasurementList()
     {
-      string dir = NewBackupFolder();
-      TestApp.Run(app =>
+      RunWithBackupFolder((app, dir) =>
       {
         FormDATABACKUP form = OpenDataBackup(app, dir);
         TestApp.Tap(form, "btEnter");
