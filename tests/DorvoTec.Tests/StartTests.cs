@@ -23,13 +23,42 @@ namespace DorvoTec.Tests
     {
       TestApp.Run(app =>
       {
-        TestApp.Tap(app.formMain, "btEinstellungen");
-        Assert.Same(app.formSETUP, app.activeForm);
-        Assert.False(app.formMain.Visible);
-        TestApp.Tap(app.formSETUP, "btClose");
-        Assert.Same(app.formMain, app.activeForm);
         TestApp.Tap(app.formMain, "btInfo");
         Assert.Same(app.formSYSTEMINFO, app.activeForm);
+        Assert.False(app.formMain.Visible);
+        // While the demo period runs, its notice shows and the screens open.
+        app.SwitchToForm(app.formMain);
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(app.formMain, "btSchnittholz");
+          Assert.Single(boxes.Texts);
+        }
+        Assert.Same(app.formAUFMASSSel, app.activeForm);
+        app.SwitchToForm(app.formMain);
+        using (new MessageBoxes())
+          TestApp.Tap(app.formMain, "btStammdaten");
+        Assert.Same(app.formSTAMMDATEN, app.activeForm);
+      });
+    }
+
+    [Fact]
+    public void SetupKeysOpenTheirScreens()
+    {
+      TestApp.Run(app =>
+      {
+        TestApp.Tap(app.formMain, "btEinstellungen");
+        var keys = new (string, Sense.Forms.FormKeyb)[] { ("btDrucker", app.formPRINTER), ("btDruckerProgramm", app.formPRINTERPROGRAMM),
+          ("btSystem", app.formSYSTEM), ("btLizenz", app.formLIZENZ), ("btDataBackup", app.formDATABACKUP) };
+        using (new MessageBoxes())
+          foreach (var (key, form) in keys)
+          {
+            app.SwitchToForm(app.formSETUP);
+            TestApp.Tap(app.formSETUP, key);
+            Assert.Same(form, app.activeForm);
+          }
+        app.SwitchToForm(app.formSETUP);
+        TestApp.Tap(app.formSETUP, "btClose");
+        Assert.Same(app.formMain, app.activeForm);
       });
     }
 
