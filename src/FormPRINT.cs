@@ -676,8 +676,8 @@ namespace DorvoTec
                     }
                     else
                     {
-                        // When PrintStart fails, the method returns straight away. No message is
-                        // shown and the "preparing" info is not hidden.
+                        // When PrintStart fails, the method returns straight away. PrintStart has
+                        // shown the reason and hidden the "preparing" info.
                         return;
                     }
                 }

@@ -222,8 +222,8 @@ namespace DorvoTec
 			myGlobals.Printer.SetPrinter(this.cbPrinter.SelectedIndex, this.cbPort.SelectedIndex, this.cbBaud.SelectedIndex, "Testausdruck", int.Parse(myGlobals.Configuration.Read(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite)));
 			try
 			{
-				// If PrintStart fails, the method returns without HideInfo or a message, so the
-				// info text stays visible.
+				// If PrintStart fails, it has shown the reason and removed the info text itself,
+				// and the method returns.
 				if (myGlobals.Printer.PrintStart() == false) return;
 				#region Drucken
 				myGlobals.Printer.PrintStringDouble("Mobile Schnittholzerfassung");
