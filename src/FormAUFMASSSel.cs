@@ -42,6 +42,8 @@ namespace DorvoTec
 			lbCaption.Font = new Font("Courier New", 10, FontStyle.Bold);
 			// Each list entry shows two lines of text, so the item height is set for both.
 			listBox1.ItemHeight = (int)(40);
+			// A tap on the header label reaches the form's handler, in form coordinates.
+			lbCaption.MouseUp += (s, e) => FormAUFMASSSel_MouseUp(s, new MouseEventArgs(e.Button, e.Clicks, e.X + lbCaption.Left, e.Y + lbCaption.Top, e.Delta));
 		}
 		/// <summary>
 		/// INIT dialog
@@ -872,10 +874,10 @@ namespace DorvoTec
 			
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("\\Software\\MobileSchnittholz\\Aufmass", true);
+				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass", true);
 				if (key == null)
 				{
-					key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("\\Software\\MobileSchnittholz\\Aufmass");
+					key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\MobileSchnittholz\\Aufmass");
 					key.SetValue("sortField", sortField, Microsoft.Win32.RegistryValueKind.DWord);
 					key.SetValue("sortOrder", sortOrder, Microsoft.Win32.RegistryValueKind.DWord);
 				}
@@ -884,7 +886,7 @@ namespace DorvoTec
 			{
 				// If opening the key throws, the key is created again and the defaults are written
 				// before they are read back.
-				key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("\\Software\\MobileSchnittholz\\Aufmass");
+				key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\MobileSchnittholz\\Aufmass");
 				key.SetValue("sortField", sortField, Microsoft.Win32.RegistryValueKind.DWord);
 				key.SetValue("sortOrder", sortOrder, Microsoft.Win32.RegistryValueKind.DWord);
 			}
@@ -911,7 +913,7 @@ namespace DorvoTec
 
 			try
 			{
-				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("\\Software\\MobileSchnittholz\\Aufmass", true);
+				key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass", true);
 			}
 			catch (Exception)
 			{}

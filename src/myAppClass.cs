@@ -482,7 +482,7 @@ namespace DorvoTec
     public void InitApp()
     {
       myGlobals.theApp = this;
-      DIRECTORY_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+      DIRECTORY_PATH = ProgramFolder();
       STAMMDATEN_FILE_FOLDER = DIRECTORY_PATH + "Datenaustausch";
       STAMMDATEN_FILE_PATH = STAMMDATEN_FILE_FOLDER + "\\" + STAMMDATEN_FILE_NAME;
       OpenDatabase();
@@ -537,6 +537,12 @@ namespace DorvoTec
       myGlobals.bLicensed = lizenz == GetLicenseKey(GetMySerialNumber(0)) || lizenz == GetLicenseKey(GetMySerialNumber(1));
 
       SwitchToForm(formMain);
+    }
+
+    /// <summary>The folder of DorvoTec.exe with a trailing backslash, where myConfiguration reads too.</summary>
+    private static string ProgramFolder()
+    {
+      return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\";
     }
 
     /// <summary>
@@ -617,7 +623,7 @@ namespace DorvoTec
     {
       try
       {
-        string dir = DIRECTORY_PATH ?? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
+        string dir = DIRECTORY_PATH ?? ProgramFolder();
         File.AppendAllText(dir + "Log.txt", DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + " " + text + " " + ex + "\r\n");
       }
       catch

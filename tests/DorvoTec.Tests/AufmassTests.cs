@@ -94,7 +94,7 @@ namespace DorvoTec.Tests
         Assert.Equal(new[] { "ABT", "MUELLER", "HUBER" }, Lines(sel).Select(l => l.Split(' ')[0]));
         TapHeader(sel, 150, 5);  // again: descending
         Assert.Equal(new[] { "HUBER", "MUELLER", "ABT" }, Lines(sel).Select(l => l.Split(' ')[0]));
-        using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("\\Software\\MobileSchnittholz\\Aufmass"))
+        using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass"))
         {
           Assert.Equal(3, key.GetValue("sortField"));
           Assert.Equal(1, key.GetValue("sortOrder"));
