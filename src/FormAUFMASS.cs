@@ -834,7 +834,7 @@ namespace DorvoTec
                 //NEW Fields moved in KUNDEN_KOPF START
                 if ((lastfield == "KundenKuerzel") || (lastfield == "KundenNr"))
                 {
-                    if ((Dataset.RecordCount > 0) && (tbKundenKuerzel.Text.Length > 0))
+                    if (tbKundenKuerzel.Text.Length > 0)
                     {
                         // The next number is the customer's highest AufmassNr plus one, or 1 if
                         // the customer has no jobs yet. For example, with jobs 3, 7 and 5 it

@@ -75,6 +75,55 @@ namespace DorvoTec.Tests
       while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
     }
 
+    /// <summary>Adds a row through the dataset, as the master-data forms do.</summary>
+    static void Insert(ClassDbDataset ds, params object[] nameValues)
+    {
+      ds.Reset(null);
+      ds.MoveLast();
+      if (!ds.Eof) ds.MoveNext();
+      ds.ClearFields();
+      for (int i = 0; i < nameValues.Length; i += 2)
+        if (nameValues[i + 1] is string) ds.Field((string)nameValues[i]).strVal = (string)nameValues[i + 1];
+        else ds.Field((string)nameValues[i]).lVal = Convert.ToInt64(nameValues[i + 1]);
+      Assert.True(ds.SaveDs());
+    }
+
+    static void Customers(myAppClass app)
+    {
+      Insert(app.dsKUNDE, "KundenNr", 7, "Kuerzel", "MUELLER", "Name1", "Holz Müller GmbH", "Strasse", "Waldweg 1", "Land", "DE", "PLZ", "79100", "Ort", "Freiburg", "UStNr", "DE123");
+      Insert(app.dsKUNDE, "KundenNr", 8, "Kuerzel", "HUBER", "Name1", "Huber Säge");
+      Insert(app.dsVERMESSER, "tk_VermesserID", 1, "Name", "Meier");
+    }
+
+    static TextBox Box(Form f, string name)
+    {
+      return TestApp.Control<TextBox>(f, name);
+    }
+
+    /// <summary>Focuses the field as a tap on it would, and clears it with the Del key.</summary>
+    static void Clear(FormAUFMASS f, string name)
+    {
+      Box(f, name).Focus();
+      Box(f, name).SelectAll();
+      TestApp.Tap(f, "btDel");
+    }
+
+    /// <summary>Opens the lookup of the focused field and taps its entry in the list's row.</summary>
+    static void Pick(FormAUFMASS f, int row)
+    {
+      TestApp.Tap(f, "btBOOK");
+      TestApp.TapAt(f, 100, 159 + 21 * row);
+    }
+
+    static string Row(string sql)
+    {
+      using (SqlCeDataReader r = new SqlCeCommand(sql, GlobalsDb.conn).ExecuteReader())
+      {
+        Assert.True(r.Read());
+        return string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i))));
+      }
+    }
+
     [Fact]
     public void ListShowsMeasurementsAndHeaderTapSortsAndKeepsOrder()
     {
@@ -101,6 +150,150 @@ namespace DorvoTec.Tests
         }
         TapHeader(sel, 100, 22); // second line: Auftr-Nr, ascending
         Assert.Equal(new[] { "MUELLER", "ABT", "HUBER" }, Lines(sel).Select(l => l.Split(' ')[0]));
+      });
+    }
+
+    [Fact]
+    public void NewMeasurementWithLookupsIsSavedWithParameterAndPresetRows()
+    {
+      TestApp.Run(app =>
+      {
+        Customers(app);
+        myGlobals.Configuration.Write(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.Bemerkungen1, "Bem eins");
+        myGlobals.Configuration.Write(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.Bemerkungen3, "Bem drei");
+        FormAUFMASSSel sel = OpenList(app);
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(sel, "btNeuesAufmass");
+        FormAUFMASS f = app.formAUFMASS;
+        Assert.Same(f, app.activeForm);
+        Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy"), Box(f, "tbDatum").Text);
+        TestApp.Type(f, "MU");
+        Pick(f, 0);            // the list holds the customers starting with MU
+        Assert.Equal("MUELLER", Box(f, "tbKundenKuerzel").Text);
+        Assert.Equal("7", Box(f, "tbKundenNr").Text);
+        Assert.Equal("1", Box(f, "tbAufmassNummer").Text);
+        Box(f, "tbVermesserName").Focus();
+        Pick(f, 0);
+        Assert.Equal("Meier", Box(f, "tbVermesserName").Text);
+        Box(f, "tbAuftragsNr").Focus();
+        TestApp.Type(f, "4711");
+        TestApp.Tap(f, "btEnter");
+        Assert.True(Box(f, "tbBemerkung1").Visible);
+        Assert.False(Box(f, "tbKundenKuerzel").Visible);
+        Assert.Equal("Bem eins", Box(f, "tbBemerkung1").Text);
+        TestApp.Tap(f, "btEnter");
+        Assert.Same(sel, app.activeForm);
+        string today = DateTime.Today.ToString("dd.MM.yyyy");
+        Assert.Equal("1|1|MUELLER|7|" + today + "|" + DateTime.Today.ToString("yyyy.MM.dd") + "|Meier|4711|Bem eins||Bem drei|0",
+          Row("SELECT pk_IDFile, AufmassNr, KundenKuerzel, KundenNr, Datum, Datum2, VermesserName, AuftragsNr, Bemerkung1, Bemerkung2, Bemerkung3, Due FROM AUFMASS"));
+        string cols = "Nennstaerke, BreiteDezimal, BreiteLaenge, QualitaetEinzel, QualitaetUmbenennen, StaerkeLaenge, StaerkeEingabe, LaengeCursor, LaengeVorbelegung, BlockNrDruck, BlockDruck, PartieNr, LieferscheinNr";
+        Assert.Equal(Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 0"), Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 1"));
+        Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM VORBELEGUNG_KOPF WHERE pk_IDFile = 1"));
+        Assert.StartsWith("MUELLER      1 ", Lines(sel).Single());
+      });
+    }
+
+    [Fact]
+    public void HeadIsRefusedWithoutKuerzelAndWithWrongDate()
+    {
+      TestApp.Run(app =>
+      {
+        Customers(app);
+        FormAUFMASSSel sel = OpenList(app);
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(sel, "btNeuesAufmass");
+        FormAUFMASS f = app.formAUFMASS;
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(f, "btEnter");   // no Kürzel: refused without a message
+          Assert.Empty(boxes.Texts);
+        }
+        Assert.True(Box(f, "tbKundenKuerzel").Visible);
+        TestApp.Type(f, "HUBER");
+        Assert.Equal("8", Box(f, "tbKundenNr").Text);
+        Clear(f, "tbDatum");
+        TestApp.Type(f, "1.12.2010");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(f, "btEnter");
+          Assert.Equal(new[] { "Datum muss im Format tt.mm.yyyy eingegeben werden! Z.B.: 01.12.2010" }, boxes.Texts);
+        }
+        Assert.True(Box(f, "tbDatum").Visible);
+        Clear(f, "tbDatum");
+        TestApp.Type(f, "01.12.2010");
+        TestApp.Tap(f, "btEnter");
+        Assert.True(Box(f, "tbBemerkung1").Visible);
+        TestApp.Tap(f, "btClose");     // back to page 1
+        Assert.True(Box(f, "tbKundenKuerzel").Visible);
+        TestApp.Tap(f, "btClose");     // leaves without saving
+        Assert.Same(sel, app.activeForm);
+        Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM AUFMASS"));
+      });
+    }
+
+    [Fact]
+    public void EditHeadKeepsNumberOrTakesNextOfOtherCustomer()
+    {
+      TestApp.Run(app =>
+      {
+        Customers(app);
+        Aufmass(1, "MUELLER", 3, "05.01.2011");
+        Aufmass(2, "HUBER", 4, "06.01.2011");
+        FormAUFMASSSel sel = OpenList(app);
+        Select(sel, "MUELLER");
+        TestApp.Tap(sel, "btKopfdaten");
+        FormAUFMASS f = app.formAUFMASS;
+        Assert.Equal("MUELLER", Box(f, "tbKundenKuerzel").Text);
+        Assert.Equal("3", Box(f, "tbAufmassNummer").Text);
+        Assert.Equal("A1", Box(f, "tbAuftragsNr").Text);
+        Clear(f, "tbAuftragsNr");
+        TestApp.Type(f, "99");
+        TestApp.Tap(f, "btEnter");
+        TestApp.Tap(f, "btEnter");
+        Assert.Same(sel, app.activeForm);
+        Assert.Equal("MUELLER|3|99|2011.01.05", Row("SELECT KundenKuerzel, AufmassNr, AuftragsNr, Datum2 FROM AUFMASS WHERE pk_IDFile = 1"));
+        Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM AUFMASS"));
+        Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM PARAMETER WHERE pk_IDFile > 0"));
+        // Another customer's Kürzel takes that customer's next number.
+        Select(sel, "MUELLER");
+        TestApp.Tap(sel, "btKopfdaten");
+        Clear(f, "tbKundenKuerzel");
+        TestApp.Type(f, "HUBER");
+        Assert.Equal("5", Box(f, "tbAufmassNummer").Text);
+        TestApp.Tap(f, "btEnter");
+        TestApp.Tap(f, "btEnter");
+        Assert.Equal("HUBER|5|8", Row("SELECT KundenKuerzel, AufmassNr, KundenNr FROM AUFMASS WHERE pk_IDFile = 1"));
+      });
+    }
+
+    [Fact]
+    public void DeleteAsksTwiceAndRemovesAllRowsOfTheMeasurement()
+    {
+      TestApp.Run(app =>
+      {
+        foreach (int id in new[] { 1, 2 })
+        {
+          Aufmass(id, id == 1 ? "MUELLER" : "HUBER", id, "05.01.2011");
+          Package(id, 1, 0, "270, 400, 150, 1, 16200, 600000");
+          Sql("INSERT INTO PARAMETER (pk_IDFile) VALUES (" + id + ")");
+          Sql("INSERT INTO VORBELEGUNG_KOPF (pk_IDFile) VALUES (" + id + ")");
+        }
+        FormAUFMASSSel sel = OpenList(app);
+        Select(sel, "MUELLER");
+        using (MessageBoxes boxes = new MessageBoxes("Yes", "No"))
+        {
+          TestApp.Tap(sel, "btLoeschen");
+          Assert.Equal(new[] { "Aufmass: \"MUELLER\" Nr: \"1\" löschen ?", "Sind Sie sicher ?" }, boxes.Texts);
+        }
+        Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM AUFMASS"));
+        using (new MessageBoxes("Yes", "Yes"))
+          TestApp.Tap(sel, "btLoeschen");
+        foreach (string table in new[] { "AUFMASS", "KOPF", "POS", "PARAMETER", "VORBELEGUNG_KOPF" })
+        {
+          Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE pk_IDFile = 1"));
+          Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE pk_IDFile = 2"));
+        }
+        Assert.StartsWith("HUBER ", Lines(sel).Single());
       });
     }
   }
