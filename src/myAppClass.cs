@@ -506,6 +506,9 @@ namespace DorvoTec
       dsINPUTAFTER = new DatasetINPUTAFTER();
       dsPRINTERPROGRAMM = new DatasetPRINTERPROGRAMM();
       dsSTAMMDATENPOS = new DatasetSTAMMDATENPOS();
+      // The customer and surveyor lists stay loaded: the lookups and the data transfer read their rows.
+      dsKUNDE.ExecSql("SELECT * FROM KUNDE ORDER BY Kuerzel ASC");
+      dsVERMESSER.Reset(null);
 
       formMain = new FormMain();
       formAUFMASSSel = new FormAUFMASSSel();

@@ -296,5 +296,144 @@ namespace DorvoTec.Tests
         Assert.StartsWith("HUBER ", Lines(sel).Single());
       });
     }
+
+    [Fact]
+    public void ParametersAreSavedForMeasurementAndTemplateAndLockedOncePackagesExist()
+    {
+      TestApp.Run(app =>
+      {
+        string cols = "Nennstaerke, BreiteDezimal, BreiteLaenge, QualitaetEinzel, QualitaetUmbenennen, StaerkeLaenge, StaerkeEingabe, LaengeCursor, LaengeVorbelegung, BlockNrDruck, BlockDruck, PartieNr, LieferscheinNr";
+        foreach (int id in new[] { 1, 2 })
+        {
+          Aufmass(id, id == 1 ? "MUELLER" : "HUBER", id, "05.01.2011");
+          Sql("INSERT INTO PARAMETER (pk_IDFile, " + cols + ") SELECT " + id + ", " + cols + " FROM PARAMETER WHERE pk_IDFile = 0");
+        }
+        Package(2, 1, 0);
+        FormAUFMASSSel sel = OpenList(app);
+        Select(sel, "MUELLER");
+        Tab(sel, 1);
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(sel, "btParameter");
+        FormPARAMETER p = app.formPARAMETER;
+        Assert.Same(p, app.activeForm);
+        CheckBox nenn = TestApp.Control<CheckBox>(p, "cbNennstaerke");
+        Assert.True(nenn.Enabled);
+        Assert.False(nenn.Checked);
+        Assert.True(TestApp.Control<CheckBox>(p, "cbStaerkeEingabe").Checked);
+        nenn.Checked = true;
+        TestApp.Control<ComboBox>(p, "cobBreiteLaenge").SelectedIndex = 2;
+        Tab(p, 1);
+        CheckBox partie = TestApp.Control<CheckBox>(p, "cbPartieNr");
+        Assert.True(partie.Visible && !nenn.Visible);
+        partie.Checked = true;
+        Box(p, "tbLieferscheinNr").Focus();
+        Box(p, "tbLieferscheinNr").SelectAll();
+        TestApp.Type(p, "12");
+        TestApp.Tap(p, "btEnter");
+        Assert.Same(sel, app.activeForm);
+        Assert.Equal("J|N|V|N|N|2|J|N|N|1|1|J|12", Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 1"));
+        Assert.Equal("J|N|V|N|N|2|J|N|N|1|1|J|12", Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 0"));
+        // HUBER has a package: the parameters are shown locked, with the message, and Enter saves nothing.
+        Select(sel, "HUBER");
+        Tab(sel, 1);            // the list opens on its first tab again
+        using (MessageBoxes boxes = new MessageBoxes("OK"))
+        {
+          TestApp.Tap(sel, "btParameter");
+          Pump(1500);
+          Assert.Equal("Parameter können nicht verändert werden, da bereits Daten im Aufmass erfasst wurden!", boxes.Texts.Last());
+        }
+        Assert.False(nenn.Enabled);
+        Assert.False(nenn.Checked);
+        TestApp.Tap(p, "btEnter");
+        Assert.Same(sel, app.activeForm);
+        Assert.Equal("J|N|V|N|N|2|J|N|N|1|1|J|12", Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 0"));
+        Assert.Equal("N|N|Z|N|N|2|J|N|N|1|1|N|0", Row("SELECT " + cols + " FROM PARAMETER WHERE pk_IDFile = 2"));
+      });
+    }
+
+    [Fact]
+    public void EvaluationShowsTotalsAndEachPackage()
+    {
+      TestApp.Run(app =>
+      {
+        Aufmass(1, "MUELLER", 1, "05.01.2011");
+        Package(1, 1, 0, "270, 400, 150, 2, 32400, 1200000", "270, 400, 200, 1, 21600, 800000");
+        Package(1, 2, 1, "300, 500, 250, 4, 150000, 5000000");
+        Aufmass(2, "HUBER", 1, "05.01.2011");
+        Package(2, 1, 0, "300, 500, 250, 9, 150000, 5000000");
+        FormAUFMASSSel sel = OpenList(app);
+        Select(sel, "MUELLER");
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(sel, "btAuswertung");
+        Assert.Same(app.formAUSWERTUNG, app.activeForm);
+        ListView lv = TestApp.Control<ListView>(app.formAUSWERTUNG, "lvAuswertung");
+        Assert.Equal(new[] { "Auf: MUELLER|", "Nr: 1|", "Pakete: 2|", "|7 Stück", "|0.204 m3", "|7.00 m2", "---------------|",
+          "|", "Pak:      1  EI|A          ", "|3 Stück", "|0.054 m3", "|2.00 m2",
+          "|", "Pak:      2  EI|A          ", "Blo:      1|", "|4 Stück", "|0.150 m3", "|5.00 m2" },
+          lv.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text));
+        TestApp.Tap(app.formAUSWERTUNG, "btClose");
+        Assert.Same(sel, app.activeForm);
+      });
+    }
+
+    [Fact]
+    public void MarkTogglesAndSendWritesXmlOfMarkedMeasurements()
+    {
+      TestApp.Run(app =>
+      {
+        string dir = TestApp.Dir + "Datenaustausch/";
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        Customers(app);
+        Aufmass(1, "MUELLER", 1, "05.01.2011");
+        Aufmass(2, "HUBER", 2, "06.01.2011");
+        Package(1, 1, 0, "275, 400, 125, 1, 13750, 500000");
+        Package(1, 2, 3, "300, 500, 250, 4, 150000, 5000000");
+        FormAUFMASSSel sel = OpenList(app);
+        Tab(sel, 2);
+        using (MessageBoxes boxes = new MessageBoxes("OK", "Yes"))
+        {
+          TestApp.Tap(sel, "btDueSenden");
+          Assert.Equal("Keine Aufmasse für Übertragung markiert!", boxes.Texts.Last());
+        }
+        Select(sel, "MUELLER");
+        Tab(sel, 2);
+        using (new MessageBoxes("Yes"))
+          TestApp.Tap(sel, "btDueMarkieren");
+        Assert.Equal(1L, Scalar("SELECT Due FROM AUFMASS WHERE pk_IDFile = 1"));
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(sel, "btDueMarkieren");   // 1 -> 0 without a question
+          Assert.Empty(boxes.Texts);
+        }
+        Assert.Equal(0L, Scalar("SELECT Due FROM AUFMASS WHERE pk_IDFile = 1"));
+        using (new MessageBoxes("Yes"))
+          TestApp.Tap(sel, "btDueMarkieren");
+        Assert.Contains("05.01.11 m", Lines(sel).First(l => l.StartsWith("MUELLER")));
+        using (MessageBoxes boxes = new MessageBoxes("OK", "Yes"))
+        {
+          TestApp.Tap(sel, "btDueSenden");
+          Assert.Equal(new[] { "Aufmasse übertragen?", "Datenübertragung abgeschlossen!" }, boxes.Texts.Skip(1));
+        }
+        Assert.Equal(new[] { "MUELLER_1.xml" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+        XmlDocument doc = new XmlDocument();
+        doc.Load(dir + "MUELLER_1.xml");
+        Func<string, string> x = path => doc.SelectSingleNode(path).InnerText;
+        Assert.Equal("Holz Müller GmbH|Freiburg|DE123|05.01.2011|A1", x("/Aufmass/KundenName1") + "|" + x("/Aufmass/Ort") + "|" + x("/Aufmass/IDNr") + "|" + x("/Aufmass/Datum") + "|" + x("/Aufmass/AuftragsNr"));
+        Assert.Equal(2, doc.SelectNodes("/Aufmass/Paket").Count);
+        Assert.Equal("0|EI|PAK", x("/Aufmass/Paket[@PaketNr='1']/@BlockNr") + "|" + x("/Aufmass/Paket[1]/HolzartKuerzel") + "|" + x("/Aufmass/Paket[1]/Erfassungsart"));
+        Assert.Equal("27.5|400|12.5|1|0.014|0.50", string.Join("|", new[] { "Staerke", "Laenge", "Breite", "Stueck", "m3", "m2" }.Select(n => x("/Aufmass/Paket[1]/Pos[@Nr='1']/" + n))));
+        Assert.Equal("3|4", x("/Aufmass/Paket[2]/@BlockNr") + "|" + x("/Aufmass/Paket[2]/Pos/Stueck"));
+        Assert.Equal("2|0", Scalar("SELECT Due FROM AUFMASS WHERE pk_IDFile = 1") + "|" + Scalar("SELECT Due FROM AUFMASS WHERE pk_IDFile = 2"));
+        Assert.Contains("05.01.11 ü", Lines(sel).First(l => l.StartsWith("MUELLER")));
+        Select(sel, "MUELLER");
+        Tab(sel, 2);
+        using (MessageBoxes boxes = new MessageBoxes("Yes"))
+        {
+          TestApp.Tap(sel, "btDueMarkieren");
+          Assert.Equal(new[] { "Aufmass: \"MUELLER\" Nr: \"1\" wurde bereits übertragen.\nNochmal markieren?" }, boxes.Texts);
+        }
+        Assert.Equal(1L, Scalar("SELECT Due FROM AUFMASS WHERE pk_IDFile = 1"));
+      });
+    }
   }
 }
