@@ -209,8 +209,9 @@ namespace DorvoTec.Tests
           Assert.Empty(boxes.Texts);
         }
         Assert.True(Box(f, "tbKundenKuerzel").Visible);
-        TestApp.Type(f, "HUBER");
-        Assert.Equal("8", Box(f, "tbKundenNr").Text);
+        Box(f, "tbKundenNr").Focus();
+        TestApp.Type(f, "8");           // the Kd-Nr fills the Kürzel
+        Assert.Equal("HUBER", Box(f, "tbKundenKuerzel").Text);
         Clear(f, "tbDatum");
         TestApp.Type(f, "1.12.2010");
         using (MessageBoxes boxes = new MessageBoxes())
