@@ -134,6 +134,7 @@ namespace DorvoTec.Tests
         Aufmass(3, "HUBER", 1, "01.02.2011");
         FormAUFMASSSel sel = OpenList(app);
         Assert.Equal(3, Lines(sel).Length);
+        TapHeader(sel, 100, 22); // Auftr-Nr, so that another column starts ascending
         TapHeader(sel, 40, 5);   // Aufmass
         Assert.Equal(new[] { "ABT         12 20.12.10 ü\nA2", "HUBER        1 01.02.11  \nA3", "MUELLER      3 05.01.11 m\nA1" }, Lines(sel));
         TapHeader(sel, 110, 5);  // Nr, ascending
@@ -143,13 +144,19 @@ namespace DorvoTec.Tests
         Assert.Equal(new[] { "ABT", "MUELLER", "HUBER" }, Lines(sel).Select(l => l.Split(' ')[0]));
         TapHeader(sel, 150, 5);  // again: descending
         Assert.Equal(new[] { "HUBER", "MUELLER", "ABT" }, Lines(sel).Select(l => l.Split(' ')[0]));
-        using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\MobileSchnittholz\\Aufmass"))
-        {
-          Assert.Equal(3, key.GetValue("sortField"));
-          Assert.Equal(1, key.GetValue("sortOrder"));
-        }
         TapHeader(sel, 100, 22); // second line: Auftr-Nr, ascending
         Assert.Equal(new[] { "MUELLER", "ABT", "HUBER" }, Lines(sel).Select(l => l.Split(' ')[0]));
+        TapHeader(sel, 100, 22); // descending
+      });
+      // The next start reads the order kept in the registry.
+      TestApp.Run(app =>
+      {
+        Aufmass(1, "MUELLER", 3, "05.01.2011");
+        Aufmass(2, "ABT", 12, "20.12.2010");
+        Aufmass(3, "HUBER", 1, "01.02.2011");
+        Assert.Equal(new[] { "HUBER", "ABT", "MUELLER" }, Lines(OpenList(app)).Select(l => l.Split(' ')[0]));
+        Assert.EndsWith("Auftr-Nr", TestApp.Control<Label>(app.formAUFMASSSel, "lbCaption").Text);
+        Assert.Equal('▲', TestApp.Control<Label>(app.formAUFMASSSel, "lbCaption").Text[27]);
       });
     }
 
