@@ -62,6 +62,8 @@ namespace DorvoTec.Tests
         socat.Kill();
         socat.WaitForExit();
         reader.Join(2000);
+        File.Delete(Port);
+        File.Delete(Port + "-out");
       }
     }
 
