@@ -412,18 +412,18 @@ namespace DorvoTec
 
             try
             {
-                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"\Software\MobileSchnittholz\Kunde", true);
+                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\MobileSchnittholz\Kunde", true);
 
                 if (reg_LocalMachine == null)
                 {
-                    reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"\Software\MobileSchnittholz\Kunde");
+                    reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\MobileSchnittholz\Kunde");
                     reg_LocalMachine.SetValue("sortField", 1, Microsoft.Win32.RegistryValueKind.DWord);
                     reg_LocalMachine.SetValue("sortOrder", 0, Microsoft.Win32.RegistryValueKind.DWord);
                 }
             }
             catch(Exception)
             {
-                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"\Software\MobileSchnittholz\Kunde");
+                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\MobileSchnittholz\Kunde");
                 reg_LocalMachine.SetValue("sortField", 1, Microsoft.Win32.RegistryValueKind.DWord);
                 reg_LocalMachine.SetValue("sortOrder", 0, Microsoft.Win32.RegistryValueKind.DWord);
             }
@@ -450,7 +450,7 @@ namespace DorvoTec
 
             try
             {
-                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"\Software\MobileSchnittholz\Kunde", true);
+                reg_LocalMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\MobileSchnittholz\Kunde", true);
             }
             catch(Exception)
             {

@@ -469,10 +469,10 @@ namespace DorvoTec
 											} else {
 												foreach (ClassDbField dbField in table.Dataset.Fields) {
 													if (myXmlTextReader.Name == dbField.Name) {
-														// Moves from the field element to its text node; for
-														// an empty element written as "" the reader may land
-														// on the end tag instead, giving an empty Value.
-														myXmlTextReader.Read();
+														// Moves from the field element to its text node; an
+														// empty element (<x /> or <x></x>) gives an empty Value.
+														if (!myXmlTextReader.IsEmptyElement)
+															myXmlTextReader.Read();
 														strTmp = myXmlTextReader.Value;
 														len = (table.Dataset.Field(dbField.Name)).Length;
 														// Values longer than the column are cut to its
@@ -507,8 +507,8 @@ namespace DorvoTec
 										// Every 101 saved rows a backup is written to a TempDB
 										// folder beside the executable, and the counter restarts.
 										if (cnt > 100) {
-											string tempPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().
-											                                        	GetName().CodeBase);
+											string tempPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().
+											                                        	GetName().CodeBase).LocalPath);
 											tempPath += "\\TempDB";
 											if (!(Directory.Exists(tempPath))) {
 												Directory.CreateDirectory(tempPath);
