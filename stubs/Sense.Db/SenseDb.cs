@@ -237,6 +237,9 @@ namespace Sense.Db
       Fetch();
       int c = Col(Identity);
       int i = insertedId == null || c < 0 ? -1 : rows.FindIndex(r => !(r[c] is DBNull) && Convert.ToInt64(r[c]) == insertedId);
+      // An inserted row stays appended at the end of the result, whatever the ORDER BY, so that
+      // the callers' MoveNext after it reaches the blank entry.
+      if (i >= 0) { object[] row = rows[i]; rows.RemoveAt(i); rows.Add(row); i = rows.Count - 1; }
       pos = insertedId == null ? Math.Min(pos, rows.Count) : i >= 0 ? i : rows.Count;
     }
   }

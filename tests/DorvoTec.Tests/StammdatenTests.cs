@@ -76,8 +76,10 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
-    public void CustomerIsSavedListedAndDeleted()
+    public void CustomerIsSavedListedSortedAndDeleted()
     {
+      // The list starts sorted by Kürzel, ascending, as on a device without the registry key.
+      Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"Software\MobileSchnittholz\Kunde", false);
       TestApp.Run(app =>
       {
         OpenStammdaten(app);
@@ -86,21 +88,35 @@ namespace DorvoTec.Tests
         TestApp.Tap(sel, "btNeu");
         FormKUNDEN f = app.formKUNDEN;
         Assert.Same(f, app.activeForm);
-        Assert.Equal("1", TestApp.Control<TextBox>(f, "tbKundenNr").Text);
+        TextBox nr = TestApp.Control<TextBox>(f, "tbKundenNr");
+        Assert.Equal("1", nr.Text);
+        TestApp.Type(f, "zeta holz");
+        TestApp.Tap(f, "btEnter");
+        // A customer sorted before the first one: Enter still leads to a blank entry.
         TestApp.Type(f, "holzhandel nord");
         TestApp.Tap(f, "btEnter");
-        Assert.Equal(new[] { "holzhandel nord|1|holzhandel|" }, Rows("SELECT Name1, KundenNr, Kuerzel FROM KUNDE"));
+        Assert.Equal("3", nr.Text);
+        Assert.Equal("", TestApp.Control<TextBox>(f, "tbName1").Text);
+        Assert.Equal(new[] { "zeta holz|1|zeta holz|", "holzhandel nord|2|holzhandel|" }, Rows("SELECT Name1, KundenNr, Kuerzel FROM KUNDE"));
         TestApp.Tap(f, "btClose");
         Assert.Same(sel, app.activeForm);
         ListBox list = TestApp.Control<ListBox>(sel, "listBox1");
-        Assert.Equal(new object[] { "holzhandel " + "1".PadLeft(10) + "\nholzhandel nord" }, list.Items.Cast<object>());
+        string zeta = "zeta holz".PadRight(11) + "1".PadLeft(10) + "\nzeta holz", handel = "holzhandel " + "2".PadLeft(10) + "\nholzhandel nord";
+        Assert.Equal(new object[] { handel, zeta }, list.Items.Cast<object>());
+        // A tap on the KundenNr header sorts by number; the order is kept in the registry.
+        TestApp.TapAt(sel, 100, 10);
+        Assert.Equal(new object[] { zeta, handel }, list.Items.Cast<object>());
+        using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\MobileSchnittholz\Kunde"))
+          Assert.Equal(2, key.GetValue("sortField"));
+
+        list.SelectedIndex = 1;
         using (MessageBoxes boxes = new MessageBoxes("Yes", "Yes"))
         {
           TestApp.Tap(sel, "btLoeschen");
-          Assert.Equal(new[] { "Kunde mit KundenNr = \"1\" löschen ?", "Sind Sie sicher ?" }, boxes.Texts);
+          Assert.Equal(new[] { "Kunde mit KundenNr = \"2\" löschen ?", "Sind Sie sicher ?" }, boxes.Texts);
         }
-        Assert.Empty(Rows("SELECT * FROM KUNDE"));
-        Assert.Equal(0, list.Items.Count);
+        Assert.Equal(new[] { "zeta holz|1|zeta holz|" }, Rows("SELECT Name1, KundenNr, Kuerzel FROM KUNDE"));
+        Assert.Equal(new object[] { zeta }, list.Items.Cast<object>());
       });
     }
 
