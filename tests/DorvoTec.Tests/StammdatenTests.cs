@@ -131,11 +131,14 @@ namespace DorvoTec.Tests
         Exec("INSERT INTO QUALITAET (tk_QualitaetID, Kuerzel, Bezeichnung) VALUES (1, 'A', 'Qualität A')");
         Exec("INSERT INTO EINZELQUALITAET (tk_EinzelqualitaetID, Bezeichnung) VALUES (7, 'B/C')");
         Exec("INSERT INTO HOLZART (tk_HolzartID, Kuerzel, Bezeichnung) VALUES (1, 'BR', 'Bretter')");
-        Exec("INSERT INTO VERMESSER (tk_VermesserID, Name) VALUES (1, 'Huber')");
+        // 110 surveyors: the import backs the database up into TempDB after 101 rows.
+        for (int i = 1; i <= 110; i++) Exec("INSERT INTO VERMESSER (tk_VermesserID, Name) VALUES (" + i + ", 'Vermesser " + i + "')");
         Exec("INSERT INTO KUNDE (Name1, Name2, KundenNr, Kuerzel, Strasse, Land, PLZ, Ort, TelefonNr, UStNr) " +
              "VALUES ('Sägewerk Nord', NULL, 12, 'SAEGE', 'Waldweg 1', 'DE', '12345', 'Holzhausen', '0123 456', 'DE123')");
         Dictionary<string, List<string>> before = Snapshot();
         File.Delete(app.STAMMDATEN_FILE_PATH);
+        string tempDb = app.DIRECTORY_PATH + "TempDB";
+        if (Directory.Exists(tempDb)) Directory.Delete(tempDb, true);
 
         OpenStammdaten(app);
         using (MessageBoxes boxes = new MessageBoxes("Yes", "OK", "OK"))
@@ -148,7 +151,7 @@ namespace DorvoTec.Tests
         // Changes made after sending are replaced by the received file.
         Exec("DELETE FROM KUNDE");
         Exec("UPDATE HOLZSORTE SET Kuerzel = 'XX'");
-        Exec("INSERT INTO VERMESSER (tk_VermesserID, Name) VALUES (2, 'Maier')");
+        Exec("INSERT INTO VERMESSER (tk_VermesserID, Name) VALUES (111, 'Maier')");
         using (MessageBoxes boxes = new MessageBoxes("Yes", "OK", "OK"))
         {
           TestApp.Tap(app.formSTAMMDATEN, "btStammdatenEmpfangen");
@@ -156,6 +159,8 @@ namespace DorvoTec.Tests
         }
         Assert.Equal(before, Snapshot());
         Assert.False(File.Exists(app.STAMMDATEN_FILE_PATH));
+        Assert.True(File.Exists(tempDb + "\\Aufmass.sdf"));
+        Directory.Delete(tempDb, true);
       });
     }
 
@@ -168,7 +173,7 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
-    public void ReceiveWithoutFileKeepsTheTables()
+    public void ReceiveWithoutFileOrFromABrokenFile()
     {
       TestApp.Run(app =>
       {
@@ -181,6 +186,16 @@ namespace DorvoTec.Tests
           Assert.Equal("Stammdaten.xml wurde nicht gefunden!", boxes.Texts[boxes.Texts.Count - 1]);
         }
         Assert.Single(Rows("SELECT * FROM VERMESSER"));
+
+        // An unreadable file is reported as a failed transfer and kept for another attempt.
+        File.WriteAllText(app.STAMMDATEN_FILE_PATH, "<Stammdaten><VERMESSER><tk_Vermesser");
+        using (MessageBoxes boxes = new MessageBoxes("Yes", "OK", "OK"))
+        {
+          TestApp.Tap(app.formSTAMMDATEN, "btStammdatenEmpfangen");
+          Assert.Equal("Fehler bei Datenübertragung!", boxes.Texts[boxes.Texts.Count - 1]);
+        }
+        Assert.True(File.Exists(app.STAMMDATEN_FILE_PATH));
+        File.Delete(app.STAMMDATEN_FILE_PATH);
       });
     }
   }
