@@ -42,6 +42,8 @@ namespace DorvoTec
 			lbCaption.Font = new Font("Courier New", 10, FontStyle.Bold);
 			// Each list entry shows two lines of text, so the item height is set for both.
 			listBox1.ItemHeight = (int)(40);
+			// A tap on the header label reaches the form's handler, in form coordinates.
+			lbCaption.MouseUp += (s, e) => FormAUFMASSSel_MouseUp(s, new MouseEventArgs(e.Button, e.Clicks, e.X + lbCaption.Left, e.Y + lbCaption.Top, e.Delta));
 		}
 		/// <summary>
 		/// INIT dialog
