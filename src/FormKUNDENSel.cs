@@ -40,6 +40,8 @@ namespace DorvoTec
             listBox1.Bounds = new Rectangle(0, 20, 240, 195);
             listBox1.Font = new Font("Courier New", 10, FontStyle.Bold);  // 1.Parameter = Schriftart, 2.Parameter = Schriftgröße
             listBox1.ItemHeight = 40;  // Höhe der einzelnen Zeilen
+            // A tap on the header label reaches the form's handler, in form coordinates.
+            lbCaption.MouseUp += (s, e) => FormKUNDENSel_MouseUp(s, new MouseEventArgs(e.Button, e.Clicks, e.X + lbCaption.Left, e.Y + lbCaption.Top, e.Delta));
 
             this.ActKeyboard = myKeyboards.keyb_KUNDENSEL;
             ReadOrderFromRegistry();

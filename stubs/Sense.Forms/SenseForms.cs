@@ -145,14 +145,6 @@ namespace Sense.Forms
 
     public virtual void bt123_Click(object sender, EventArgs e) { }
 
-    /// <summary>Windows CE's labels let a tap through to the form below; here they hand it on.</summary>
-    protected override void OnControlAdded(ControlEventArgs e)
-    {
-      base.OnControlAdded(e);
-      Control c = e.Control;
-      if (c is Label) c.MouseUp += (s, m) => OnMouseUp(new MouseEventArgs(m.Button, m.Clicks, m.X + c.Left, m.Y + c.Top, m.Delta));
-    }
-
     /// <summary>The input that btTab moves to after c: the next text box in tab order.</summary>
     protected virtual Control NextInput(Control c)
     {
@@ -342,13 +334,7 @@ namespace Sense.Forms
       }
       protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); form.PaintKeys(e.Graphics); }
       protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); if (e.Button == MouseButtons.Left) form.TapDown(e.Location); }
-      protected override void OnMouseUp(MouseEventArgs e)
-      {
-        base.OnMouseUp(e);
-        if (e.Button == MouseButtons.Left) form.TapUp(e.Location);
-        // On the device the keyboard is drawn on the form itself, so the form sees every tap too.
-        form.OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X + Left, e.Y + Top, e.Delta));
-      }
+      protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); if (e.Button == MouseButtons.Left) form.TapUp(e.Location); }
     }
   }
 }

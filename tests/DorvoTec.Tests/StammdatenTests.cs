@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -104,7 +105,8 @@ namespace DorvoTec.Tests
         string zeta = "zeta holz".PadRight(11) + "1".PadLeft(10) + "\nzeta holz", handel = "holzhandel " + "2".PadLeft(10) + "\nholzhandel nord";
         Assert.Equal(new object[] { handel, zeta }, list.Items.Cast<object>());
         // A tap on the KundenNr header sorts by number; the order is kept in the registry.
-        TestApp.TapAt(sel, 100, 10);
+        Label caption = TestApp.Control<Label>(sel, "lbCaption");
+        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(caption, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, 10, 0) });
         Assert.Equal(new object[] { zeta, handel }, list.Items.Cast<object>());
         using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\MobileSchnittholz\Kunde"))
           Assert.Equal(2, key.GetValue("sortField"));
