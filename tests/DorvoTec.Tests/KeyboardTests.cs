@@ -1,4 +1,6 @@
+using System.Data.SqlServerCe;
 using System.Windows.Forms;
+using Sense.Db;
 using Sense.Forms;
 using Xunit;
 
@@ -80,6 +82,38 @@ namespace DorvoTec.Tests
           Assert.Equal(3, changes);
         }
         finally { myGlobals.Erfassungsart = old; }
+      });
+    }
+
+    [Fact]
+    public void CustomerListPagesWithinItsPagesAndTheChosenRowFillsTheField()
+    {
+      TestApp.Run(app =>
+      {
+        for (int i = 1; i <= 9; i++)
+          new SqlCeCommand("INSERT INTO KUNDE (KundenNr, Kuerzel, Name1) VALUES (" + i + ", 'K" + i + "', 'Kunde " + i + "')", GlobalsDb.conn).ExecuteNonQuery();
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(app.formMain, "btSchnittholz");
+        using (new MessageBoxes("OK"))
+          TestApp.Tap(app.formAUFMASSSel, "btNeuesAufmass");
+        FormAUFMASS f = app.formAUFMASS;
+        TextBox tb = TestApp.Control<TextBox>(f, "tbKundenKuerzel");
+        TestApp.Tap(f, "btBOOK");
+        ClassKeyboard book = myKeyboards.keyb_kunde;
+        Assert.Same(book, f.ActKeyboard);
+        Assert.Equal(2, book.tot_pages);
+        TestApp.Tap(f, "page_up");
+        Assert.Equal(1, book.act_page);
+        TestApp.Tap(f, "page_down");
+        TestApp.Tap(f, "page_down");
+        Assert.Equal(2, book.act_page);
+        // Seven rows a page: the second page holds K8 and K9, its third row is empty.
+        string before = tb.Text;
+        TestApp.TapAt(f, 100, 159 + 21 * 2);
+        Assert.Equal(before, tb.Text);
+        TestApp.TapAt(f, 100, 159 + 21);
+        Assert.Equal("K9", tb.Text);
+        Assert.True(tb.Focused);
       });
     }
   }
