@@ -353,6 +353,12 @@ namespace Sense.Db
 
     /// <summary>Called with the field's name as the text of a bound box changes.</summary>
     public virtual void Calc(string lastfield) { }
+    /// <summary>btTab goes on to the box's AfterInputField where it has one.</summary>
+    protected override Control NextInput(Control c)
+    {
+      TextBoxDb t = c as TextBoxDb;
+      return t != null && t.AfterInputField != null ? t.AfterInputField : base.NextInput(c);
+    }
     /// <summary>Called with the field's name as the focus leaves a bound box.</summary>
     public virtual void FieldEntered(string lastfield) { }
 
