@@ -3537,8 +3537,8 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                 try
                 {
                     // In mode 5 the entered quantity is itself the volume, and the area below is
-                    // set to 0.
-                    Field("m3").lVal = Field("Menge").lVal;
+                    // set to 0. Menge holds thousandths, m3 millionths.
+                    Field("m3").lVal = Field("Menge").lVal * 1000;
                 }
                 catch (Exception ex)
                 {
@@ -3609,8 +3609,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                 {
                     double m2 = myGlobals.CalcM2(Field("Laenge").lVal.Value / 100f, Field("Breite").lVal.Value / 1000f, Field("Stueck").lVal.Value);
 
-                    // Only mode 6 multiplies the converted area by 10 before storing it.
-                    Field("m2").lVal = myGlobals.ConvertToLong(m2) * 10;
+                    Field("m2").lVal = myGlobals.ConvertToLong(m2);
                 }
                 catch (Exception ex)
                 {
@@ -3659,7 +3658,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                     {
                         // The sound file is expected beside the executable. A missing file or
                         // sound failure is only logged, and the record stays saved.
-                        string PWDest = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                        string PWDest = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                         PWDest += @"\timersound.wav";
 
                         OpenNETCF.Media.SoundPlayer sp = new OpenNETCF.Media.SoundPlayer(PWDest);
