@@ -509,6 +509,13 @@ namespace DorvoTec
       // The customer and surveyor lists stay loaded: the lookups and the data transfer read their rows.
       dsKUNDE.ExecSql("SELECT * FROM KUNDE ORDER BY Kuerzel ASC");
       dsVERMESSER.Reset(null);
+      // So do the master lists, in the order FormSTAMMDATENPOS leaves them: the head pickers and the
+      // single-quality check read their rows.
+      dsHOLZART.ExecSql("SELECT * FROM HOLZART ORDER BY tk_HolzartID ASC");
+      dsHOLZSORTE.ExecSql("SELECT * FROM HOLZSORTE ORDER BY tk_HolzsorteID ASC");
+      dsQUALITAET.ExecSql("SELECT * FROM QUALITAET ORDER BY tk_QualitaetID ASC");
+      dsZUSATZ.ExecSql("SELECT * FROM ZUSATZ ORDER BY tk_ZusatzID ASC");
+      dsEINZELQUALITAET.ExecSql("SELECT * FROM EINZELQUALITAET ORDER BY tk_EinzelqualitaetID ASC");
 
       formMain = new FormMain();
       formAUFMASSSel = new FormAUFMASSSel();
