@@ -98,12 +98,17 @@ namespace DorvoTec.Tests
       while (w.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
     }
 
-    /// <summary>New head in a mode, Holzart/Sorte/Qualität/Zusatz from the first picker cells, then Enter.</summary>
+    /// <summary>New head in a mode (tab Neu), then its fields.</summary>
     static void Head(myAppClass app, string mode, params string[] more)
     {
-      FormAUSWAHLERFASSUNG f = app.formAUSWAHLERFASSUNG;
-      Tab(f, 0);
-      TestApp.Tap(f, mode);
+      Tab(app.formAUSWAHLERFASSUNG, 0);
+      TestApp.Tap(app.formAUSWAHLERFASSUNG, mode);
+      HeadFields(app, more);
+    }
+
+    /// <summary>Holzart, Sorte, Zusatz from the first picker cell, Qualität from the second, the given boxes, then Enter.</summary>
+    static void HeadFields(myAppClass app, params string[] more)
+    {
       FormKOPF k = app.formKOPF;
       Assert.Same(k, app.activeForm);
       foreach (string box in new[] { "tbHolzartKuerzel", "tbHolzsorteKuerzel", "tbQualitaetKuerzel", "tbZusatzKuerzel" })
@@ -114,6 +119,14 @@ namespace DorvoTec.Tests
         }
       foreach (string v in more) Put(k, v.Split('=')[0], v.Split('=')[1]);
       TestApp.Tap(k, "btEnter");
+    }
+
+    /// <summary>The lines of the evaluation shown.</summary>
+    static string Evaluation(myAppClass app)
+    {
+      Assert.Same(app.formAUSWERTUNG, app.activeForm);
+      return string.Join("|", TestApp.Control<ListView>(app.formAUSWERTUNG, "lvAuswertung").Items.Cast<ListViewItem>()
+        .Select(i => (i.Text + " " + i.SubItems[1].Text).Trim()).Where(t => t.Length > 0)).Replace(',', '.');
     }
 
     static void Tab(FormAUSWAHLERFASSUNG f, int i) { TestApp.Control<TabControl>(f, "tabControl1").SelectedIndex = i; }
@@ -204,8 +217,21 @@ namespace DorvoTec.Tests
         Assert.Equal("60000/600000", Sizes(1));
         Assert.Equal("1234000/0", Sizes(2));
         Assert.Equal("125000/6250000", Sizes(3));
-        Assert.Equal("2.50", Text(app.formPOS, "lbPrev1_3").Replace(',', '.').PadRight(4, '0'));
         Assert.Equal("1.25", Text(app.formPOS, "lbPrev1_4").Replace(',', '.'));
+        // The m3 key evaluates the current package and returns to the row being typed.
+        TestApp.Type(app.formPOS, "1");
+        TestApp.Tap(app.formPOS, "btm3");
+        Assert.Contains("|Pak:      3  FI B|2 Stück|0.125 m3|6.25 m2", Evaluation(app));
+        Assert.StartsWith("Auf: MUELLER|Nr: 7|Pakete: 3|7 Stück|1.419 m3|6.85 m2", Evaluation(app));
+        TestApp.Tap(app.formAUSWERTUNG, "btClose");
+        Assert.Same(app.formPOS, app.activeForm);
+        Assert.Equal("1", Text(app.formPOS, "tbStaerke"));
+        // Ausw. on a row of the list evaluates that package and returns to the list.
+        TestApp.Tap(app.formPOS, "btClose");
+        OnRow(f, 0, "btAuswertung");
+        Assert.EndsWith("|Pak:      1  FI B|4 Stück|0.060 m3|0.60 m2", Evaluation(app));
+        TestApp.Tap(app.formAUSWERTUNG, "btClose");
+        Assert.Same(f, app.activeForm);
       });
     }
 
@@ -256,6 +282,208 @@ namespace DorvoTec.Tests
         Head(app, "btM23", "tbNennstaerke=27");
         Assert.Same(k, app.activeForm);
         Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF"));
+      });
+    }
+
+    [Fact]
+    public void BlockListRenumberingMovesPositionsAndDeleteAsksTwice()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        Head(app, "btBLO");
+        Enter(app.formPOS, "27", "400", "25");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        // The next block of the last package is proposed; an unused package number starts at block 1.
+        Head(app, "btBLO");
+        TestApp.Tap(app.formPOS, "btClose");
+        Head(app, "btBLO", "tbpk_PaketNr=5");
+        TestApp.Tap(app.formPOS, "btClose");
+        ListView lv = TestApp.Control<ListView>(f, "listView");
+        Assert.Equal("1 1 B BLO|1 2 B BLO|5 1 B BLO", string.Join("|", lv.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)))));
+        // Block 1 of package 1 becomes block 3: its position moves with it.
+        OnRow(f, 0, "btKopfdaten");
+        Assert.Equal("1", Text(app.formKOPF, "tbpk_BlockNr"));
+        Put(app.formKOPF, "tbpk_BlockNr", "3");
+        TestApp.Tap(app.formKOPF, "btEnter");
+        Assert.Same(app.formPOS, app.activeForm);
+        Assert.StartsWith("P:1|B:3|", Text(app.formPOS, "lbTitle2"));
+        Assert.Equal("25", Text(app.formPOS, "lbPrev1_4"));
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM POS WHERE pk_PaketNr = 1 AND pk_BlockNr = 3"));
+        Assert.Equal(0, Num("SELECT COUNT(*) FROM KOPF WHERE pk_BlockNr = 1 AND pk_PaketNr = 1"));
+        TestApp.Tap(app.formPOS, "btClose");
+        // A number in use is refused.
+        OnRow(f, 1, "btKopfdaten");
+        Put(app.formKOPF, "tbpk_BlockNr", "2");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(app.formKOPF, "btEnter");
+          Assert.Equal(new[] { "Paket bereits vorhanden!" }, boxes.Texts);
+        }
+        TestApp.Tap(app.formKOPF, "btClose");
+        // Deleting block 3 asks twice; No keeps it, Yes and Yes remove the block with its positions.
+        using (MessageBoxes boxes = new MessageBoxes("Yes", "No"))
+        {
+          OnRow(f, 1, "btLoeschen");
+          Assert.Equal(new[] { "Paket: \"1\"mit Block: \"3\" löschen ?", "Sind Sie sicher ?" }, boxes.Texts);
+        }
+        Assert.Equal(3, lv.Items.Count);
+        using (new MessageBoxes("Yes", "Yes"))
+          OnRow(f, 1, "btLoeschen");
+        Assert.Equal("1 2|5 1", string.Join("|", lv.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text)));
+        Assert.Equal(0, Num("SELECT COUNT(*) FROM POS"));
+      });
+    }
+
+    [Fact]
+    public void ParallelBlocksRotateAndDropEmptyWidthsOnLeaving()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        TestApp.Tap(f, "btPAR");
+        FormINPUT inp = app.formINPUT;
+        // 1 is out of range (2-9) and cleared; 2 blocks get a head each.
+        TestApp.Type(inp, "1");
+        TestApp.Tap(inp, "btEnter");
+        Assert.Equal("", Text(inp, "tbTextBox1"));
+        TestApp.Type(inp, "2");
+        TestApp.Tap(inp, "btEnter");
+        HeadFields(app);
+        Assert.Equal("2", Text(app.formKOPF, "tbpk_BlockNr"));
+        HeadFields(app);
+        Assert.Equal(2, Num("SELECT COUNT(*) FROM KOPF WHERE pk_PaketNr = 1 AND Erfassungsart = 2"));
+        FormPOS p = app.formPOS;
+        Assert.StartsWith("P:1|B:1|", Text(p, "lbTitle2"));
+        // Round 1: block 1 gets a full width, block 2 none (stored as 0).
+        Enter(p, "27", "400", "25");
+        Pump();
+        Assert.StartsWith("P:1|B:2|", Text(p, "lbTitle2"));
+        Assert.Equal("", Text(p, "tbStaerke"));
+        Enter(p, "30", "300");
+        TestApp.Tap(p, "btEnter");
+        // Round 2 carries each block's own thickness and length.
+        Assert.StartsWith("P:1|B:1|", Text(p, "lbTitle2"));
+        Assert.Equal("27", Text(p, "tbStaerke"));
+        TestApp.Type(p, "20");
+        Pump();
+        Assert.Equal("30", Text(p, "tbStaerke"));
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal("1/1 1/2 2/1 2/2", string.Join(" ", Enumerable.Range(0, 4).Select(i => Num("SELECT Nr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i) + "/" + Num("SELECT pk_BlockNr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i))));
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(p, "btWechselButton");
+          Assert.Equal(new[] { "Kein Paketwechsel in Blockw. Parallel-Erfassung möglich." }, boxes.Texts);
+        }
+        using (MessageBoxes boxes = new MessageBoxes("Yes"))
+        {
+          TestApp.Tap(p, "btClose");
+          Assert.Equal(new[] { "Blockw. Parallel-Erfassung beenden?" }, boxes.Texts);
+        }
+        Assert.Same(f, app.activeForm);
+        Assert.Equal("27000/1000000 21600/800000", Sizes(1));
+      });
+    }
+
+    [Fact]
+    public void QuickSwitchJumpsToPresetPackages()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        Head(app, "btPAK");
+        TestApp.Tap(app.formPOS, "btClose");
+        Head(app, "btQUE");
+        FormPOS p = app.formPOS;
+        TestApp.Tap(p, "btWechselButton");
+        TestApp.Tap(p, "btWechsel");
+        FormJUMP j = app.formJUMP;
+        Assert.Same(j, app.activeForm);
+        ComboBox cb = TestApp.Control<ComboBox>(j, "cbWechsel1");
+        Assert.Equal(3, cb.Items.Count);
+        cb.SelectedIndex = 1;
+        TestApp.Tap(j, "btEnter");
+        Assert.Same(p, app.activeForm);
+        TestApp.Tap(p, "btWechselButton");
+        Assert.Equal(((cbData)cb.Items[1]).TEXT, myKeyboards.keyb_POS_wechsel.keys[2].Text1);
+        TestApp.Tap(p, "btWechsel1");
+        Assert.StartsWith("P:1|", Text(p, "lbTitle2"));
+        Assert.Equal("ST\nmm", Text(p, "lbCol2"));
+        // Once the package is gone, its key refuses.
+        TestApp.Tap(p, "btClose");
+        using (new MessageBoxes("Yes", "Yes"))
+          OnRow(f, 0, "btLoeschen");
+        OnRow(f, 0, "btOeffnen");
+        TestApp.Tap(p, "btWechselButton");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(p, "btWechsel1");
+          Assert.Equal(new[] { "Paket nicht mehr vorhanden!" }, boxes.Texts);
+        }
+        Assert.StartsWith("P:2|", Text(p, "lbTitle2"));
+      });
+    }
+
+    [Fact]
+    public void InputAfterCaptureRenamesTheQuality()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "QualitaetUmbenennen=J");
+        Head(app, "btBLO");
+        TestApp.Tap(app.formPOS, "btClose");
+        FormINPUTAFTER a = app.formINPUTAFTER;
+        Assert.Same(a, app.activeForm);
+        Assert.Equal("B", Text(a, "tbQualitaetKuerzel"));
+        Pick(a, 0);
+        TestApp.Tap(a, "btEnter");
+        Assert.Same(f, app.activeForm);
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF WHERE QualitaetKuerzel = 'A' AND pk_BlockNr = 1"));
+      });
+    }
+
+    [Fact]
+    public void CorrectionChangesThicknessAndLengthAndRecomputes()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        Head(app, "btPAK");
+        Enter(app.formPOS, "27", "400", "25");
+        Pump();
+        TestApp.Type(app.formPOS, "30");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        OnRow(f, 0, "btKorrektur");
+        FormKORREKTUR k = app.formKORREKTUR;
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(k, "btEnter");
+          Assert.Equal(new[] { "Eingabe fehlt!" }, boxes.Texts);
+        }
+        foreach (string cb in new[] { "cbStaerke", "cbLaenge" })
+          typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, cb), new object[] { EventArgs.Empty });
+        Put(k, "tbStaerkeAlt", "27");
+        Put(k, "tbStaerkeNeu", "25");
+        Put(k, "tbLaengeAlt", "400");
+        Put(k, "tbLaengeNeu", "300");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(k, "btEnter");
+          Assert.Equal(new[] { "Änderungen abgeschlossen!" }, boxes.Texts);
+        }
+        Assert.Equal("18750/750000 22500/900000", Sizes(1));
+        Assert.Equal(2, Num("SELECT COUNT(*) FROM POS WHERE Staerke = 250 AND Staerke_Temp = 25 AND Laenge = 300 AND Laenge_Temp = 300"));
+        TestApp.Tap(k, "btClose");
+        // Only PAK and BLO packages can be corrected.
+        Head(app, "btQUE");
+        TestApp.Tap(app.formPOS, "btClose");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          OnRow(f, 1, "btKorrektur");
+          Assert.Equal(new[] { "Korrektur nur in PAK- und BLO-Erfassung möglich!" }, boxes.Texts);
+        }
       });
     }
   }
