@@ -486,5 +486,35 @@ namespace DorvoTec.Tests
         }
       });
     }
+
+    [Fact]
+    public void AutomaticBackupAfterEvery50thNewRowAndOnLeaving()
+    {
+      string dir = TestApp.Dir + "capture_backup";
+      if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
+      try
+      {
+        TestApp.Run(app =>
+        {
+          Open(app);
+          myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datensicherungspfad, dir);
+          app.AUTOMATIC_DATABACKUP = true;
+          Head(app, "btPAK");
+          Enter(app.formPOS, "27", "400", "25");
+          Pump();
+          for (int i = 2; i < 50; i++) TestApp.Tap(app.formPOS, "btWiederholung");
+          Assert.False(System.IO.Directory.Exists(dir) && System.IO.Directory.GetFiles(dir, "*.sdf").Length > 0);
+          TestApp.Tap(app.formPOS, "btWiederholung");
+          Assert.Equal(50, Num("SELECT COUNT(*) FROM POS"));
+          Assert.Equal(new[] { "0001_0001.sdf" }, System.IO.Directory.GetFiles(dir, "*.sdf").Select(System.IO.Path.GetFileName));
+          TestApp.Tap(app.formPOS, "btClose");
+          Assert.Equal(2, System.IO.Directory.GetFiles(dir, "*.sdf").Length);
+        });
+      }
+      finally
+      {
+        if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
+      }
+    }
   }
 }
