@@ -174,6 +174,10 @@ namespace DorvoTec.Tests
         TestApp.Tap(p, "btAnfang");
         Assert.Equal("1", Text(p, "tbNr"));
         Assert.Equal("25", Text(p, "tbBreite"));
+        TestApp.Tap(p, "btMenu");
+        TestApp.Tap(p, "btMNext");
+        Assert.Equal("2", Text(p, "tbNr"));
+        TestApp.Tap(p, "btMenu");
         TestApp.Tap(p, "btEnde");
         Assert.Equal("4", Text(p, "tbNr"));
         TestApp.Tap(p, "btMenu");
@@ -295,8 +299,11 @@ namespace DorvoTec.Tests
         Enter(app.formPOS, "27", "400", "25");
         Pump();
         TestApp.Tap(app.formPOS, "btClose");
-        // The next block of the last package is proposed; an unused package number starts at block 1.
-        Head(app, "btBLO");
+        // The next block of the last package is proposed with the head's defaults; an unused
+        // package number starts at block 1.
+        TestApp.Tap(f, "btBLO");
+        Assert.Equal("FI B 2", Text(app.formKOPF, "tbHolzartKuerzel") + " " + Text(app.formKOPF, "tbQualitaetKuerzel") + " " + Text(app.formKOPF, "tbpk_BlockNr"));
+        HeadFields(app);
         TestApp.Tap(app.formPOS, "btClose");
         Head(app, "btBLO", "tbpk_PaketNr=5");
         TestApp.Tap(app.formPOS, "btClose");
