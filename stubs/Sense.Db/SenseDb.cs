@@ -320,6 +320,9 @@ namespace Sense.Db
 
     public ClassDbField Field(string name) => Dataset.Field(name);
 
+    /// <summary>The form opens on its current page: the boxes of other pages are hidden.</summary>
+    public override void InitDialog() { base.InitDialog(); ShowPage(); }
+
     private IEnumerable<TextBoxDb> Boxes(Control parent)
     {
       foreach (Control c in parent.Controls)

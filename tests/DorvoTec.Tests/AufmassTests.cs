@@ -174,6 +174,7 @@ namespace DorvoTec.Tests
         FormAUFMASS f = app.formAUFMASS;
         Assert.Same(f, app.activeForm);
         Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy"), Box(f, "tbDatum").Text);
+        Assert.False(Box(f, "tbBemerkung1").Visible); // page 2 stays hidden on page 1
         TestApp.Type(f, "MU");
         Pick(f, 0);            // the list holds the customers starting with MU
         Assert.Equal("MUELLER", Box(f, "tbKundenKuerzel").Text);
