@@ -222,13 +222,15 @@ namespace DorvoTec.Tests
         Directory.CreateDirectory(Path.GetDirectoryName(dir));
         File.WriteAllText(dir, "");
         FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
+        Label last = TestApp.Control<Label>(form, "lbLetzteSicherung");
+        string before = last.Text;
         using (MessageBoxes boxes = new MessageBoxes("Yes"))
         {
           TestApp.Tap(form, "btBackup");
           Assert.Equal(2, boxes.Texts.Count);
           Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
         }
-        Assert.Equal("\nKeine Sicherung vorhanden!", TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
+        Assert.Equal(before, last.Text);
         File.Delete(dir);
       });
     }
