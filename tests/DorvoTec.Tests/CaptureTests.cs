@@ -236,6 +236,27 @@ namespace DorvoTec.Tests
         Assert.EndsWith("|Pak:      1  FI B|4 Stück|0.060 m3|0.60 m2", Evaluation(app));
         TestApp.Tap(app.formAUSWERTUNG, "btClose");
         Assert.Same(f, app.activeForm);
+        // The sent XML and the printout carry the same m3 and m2.
+        string dir = TestApp.Dir + "Datenaustausch/", rtf = TestApp.Dir + "My Documents/MUELLER_7.rtf";
+        if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
+        System.IO.File.Delete(rtf);
+        TestApp.Tap(f, "btClose");
+        FormAUFMASSSel sel = app.formAUFMASSSel;
+        TestApp.Control<ListBox>(sel, "listBox1").SelectedIndex = 0;
+        TestApp.Control<TabControl>(sel, "tabControl1").SelectedIndex = 2;
+        using (new MessageBoxes("Yes")) TestApp.Tap(sel, "btDueMarkieren");
+        using (new MessageBoxes("OK", "Yes")) TestApp.Tap(sel, "btDueSenden");
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.Load(dir + "MUELLER_7.xml");
+        Assert.Equal("0.060/0.60 1.234/0.00 0.125/6.25", string.Join(" ", doc.SelectNodes("//Pos").Cast<System.Xml.XmlNode>().Select(n => n["m3"].InnerText + "/" + n["m2"].InnerText)));
+        TestApp.Control<TabControl>(sel, "tabControl1").SelectedIndex = 1;
+        using (new MessageBoxes("OK")) TestApp.Tap(sel, "btDrucken");
+        using (new MessageBoxes()) TestApp.Tap(app.formPRINT, "btDrucken");
+        string print = System.IO.File.ReadAllText(rtf);
+        Assert.Matches(@"100/ 50 +3\.00 +4 +0\.60 +0\.060", print);
+        Assert.Matches(@" 1 +1\.234\\par", print);
+        Assert.Matches(@"20 +2\.5 +1\.25 +2 +6\.25 +0\.125", print);
+        Assert.Matches(@"Gesamt: +1\.419", print);
       });
     }
 
