@@ -222,13 +222,14 @@ namespace DorvoTec.Tests
         Directory.CreateDirectory(Path.GetDirectoryName(dir));
         File.WriteAllText(dir, "");
         FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
+        string last = TestApp.Control<Label>(form, "lbLetzteSicherung").Text;
         using (MessageBoxes boxes = new MessageBoxes("Yes"))
         {
           TestApp.Tap(form, "btBackup");
           Assert.Equal(2, boxes.Texts.Count);
           Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
         }
-        Assert.Equal("\nKeine Sicherung vorhanden!", TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
+        Assert.Equal(last, TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
         File.Delete(dir);
       });
     }
