@@ -222,15 +222,14 @@ namespace DorvoTec.Tests
         Directory.CreateDirectory(Path.GetDirectoryName(dir));
         File.WriteAllText(dir, "");
         FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
-        Label last = TestApp.Control<Label>(form, "lbLetzteSicherung");
-        string before = last.Text;
+        string last = TestApp.Control<Label>(form, "lbLetzteSicherung").Text;
         using (MessageBoxes boxes = new MessageBoxes("Yes"))
         {
           TestApp.Tap(form, "btBackup");
           Assert.Equal(2, boxes.Texts.Count);
           Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
         }
-        Assert.Equal(before, last.Text);
+        Assert.Equal(last, TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
         File.Delete(dir);
       });
     }
