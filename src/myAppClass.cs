@@ -545,6 +545,10 @@ namespace DorvoTec
 
       string lizenz = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Lizenznummer);
       myGlobals.bLicensed = lizenz == GetLicenseKey(GetMySerialNumber(0)) || lizenz == GetLicenseKey(GetMySerialNumber(1));
+      // The demo period starts with the first start, so that every backup carries its start and no
+      // restore begins it anew.
+      if (myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum) == "")
+        myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, DateTime.Today.ToString("dd.MM.yyyy"));
 
       SwitchToForm(formMain);
     }
@@ -652,8 +656,10 @@ namespace DorvoTec
       DateTime dtStart;
       if (!DateTime.TryParseExact(sDatum, "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out dtStart))
       {
-        dtStart = DateTime.Today;
-        myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, dtStart.ToString("dd.MM.yyyy"));
+        myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, DateTime.Today.ToString("dd.MM.yyyy"));
+        // A start that can't be kept (no configuration) counts as a period long over.
+        if (!DateTime.TryParseExact(myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum), "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out dtStart))
+          dtStart = DateTime.MinValue;
       }
       DateTime dtEnd = dtStart.AddDays(DEMO_DAYS);
       if (DateTime.Today >= dtEnd)
@@ -728,6 +734,8 @@ namespace DorvoTec
         }
         string prefix = dir + "\\" + (iMaxNr + 1).ToString("0000") + "_";
         CopyDatabase(DIRECTORY_PATH + mydbname + ".sdf", prefix + "0001.sdf");
+        // The copy keeps the database's time; the backup shows when it was made.
+        File.SetLastWriteTime(prefix + "0001.sdf", DateTime.Now);
         File.Copy(DIRECTORY_PATH + CONFIGURATION_FILE_NAME, prefix + "Konfig.xml", true);
         return true;
       }

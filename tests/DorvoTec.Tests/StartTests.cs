@@ -86,7 +86,7 @@ namespace DorvoTec.Tests
       TestApp.Run(app =>
       {
         myConfiguration c = myGlobals.Configuration;
-        // The first check starts the demo period today; the notice shows and nothing is refused.
+        // The demo period started today with the first start; the check shows the notice and refuses nothing.
         using (MessageBoxes boxes = new MessageBoxes())
         {
           Assert.False(app.IsDemoStatus());

@@ -155,10 +155,12 @@ namespace DorvoTec.Tests
       {
         FormDATABACKUP form = OpenDataBackup(app, dir);
         Label last = TestApp.Control<Label>(form, "lbLetzteSicherung");
+        // The backup shows when it was made, not when the database last changed.
+        File.SetLastWriteTime(TestApp.Dir + "Aufmass.sdf", new DateTime(2001, 2, 3));
         Backup(form);
         Assert.True(File.Exists(Path.Combine(dir, "0001_0001.sdf")));
         Assert.True(File.Exists(Path.Combine(dir, "0001_Konfig.xml")));
-        Assert.StartsWith("Letzte Sicherung:", last.Text);
+        Assert.StartsWith("Letzte Sicherung:\n " + DateTime.Today.ToString("dd.MM.yyyy"), last.Text);
         Backup(form);
         Assert.True(File.Exists(Path.Combine(dir, "0002_0001.sdf")));
         Assert.True(File.Exists(Path.Combine(dir, "0002_Konfig.xml")));
@@ -207,6 +209,8 @@ namespace DorvoTec.Tests
         Assert.Equal(1, Count("SELECT COUNT(*) FROM VERMESSER WHERE Name = 'V1'"));
         Assert.Same(ds, app.dsVERMESSER);
         Assert.Equal("N", Allgemein(myConfiguration.AutomatischeSicherung));
+        // The demo period's start comes back with it: a restore never begins the period anew.
+        Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy"), Allgemein(myConfiguration.Datum));
         Assert.Equal("Unchecked", TestApp.Control<CheckBox>(form, "cbAutomatischeSicherung").CheckState.ToString());
         // The state before the restore was saved first, as backup 0003 with all three rows.
         Assert.True(File.Exists(Path.Combine(dir, "0003_0001.sdf")));
@@ -222,13 +226,15 @@ namespace DorvoTec.Tests
         Directory.CreateDirectory(Path.GetDirectoryName(dir));
         File.WriteAllText(dir, "");
         FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
+        // The label shows the shipped folder's last backup, if a run made one there, and stays.
+        string last = TestApp.Control<Label>(form, "lbLetzteSicherung").Text;
         using (MessageBoxes boxes = new MessageBoxes("Yes"))
         {
           TestApp.Tap(form, "btBackup");
           Assert.Equal(2, boxes.Texts.Count);
           Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
         }
-        Assert.Equal("\nKeine Sicherung vorhanden!", TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
+        Assert.Equal(last, TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
         File.Delete(dir);
       });
     }
