@@ -226,7 +226,6 @@ namespace DorvoTec.Tests
         Directory.CreateDirectory(Path.GetDirectoryName(dir));
         File.WriteAllText(dir, "");
         FormDATABACKUP form = OpenDataBackup(app, Path.Combine(dir, "sub"));
-        // The label shows the shipped folder's last backup, if a run made one there, and stays.
         string last = TestApp.Control<Label>(form, "lbLetzteSicherung").Text;
         using (MessageBoxes boxes = new MessageBoxes("Yes"))
         {
