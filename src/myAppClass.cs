@@ -654,13 +654,10 @@ namespace DorvoTec
       if (myGlobals.bLicensed) return false;
       string sDatum = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum);
       DateTime dtStart;
+      // InitApp keeps the start; a start that can't be read (no configuration) counts as a period
+      // long over.
       if (!DateTime.TryParseExact(sDatum, "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out dtStart))
-      {
-        myGlobals.Configuration.Write(myConfiguration._ALLGEMEIN, myConfiguration.Datum, DateTime.Today.ToString("dd.MM.yyyy"));
-        // A start that can't be kept (no configuration) counts as a period long over.
-        if (!DateTime.TryParseExact(myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datum), "dd.MM.yyyy", null, System.Globalization.DateTimeStyles.None, out dtStart))
-          dtStart = DateTime.MinValue;
-      }
+        dtStart = DateTime.MinValue;
       DateTime dtEnd = dtStart.AddDays(DEMO_DAYS);
       if (DateTime.Today >= dtEnd)
       {
