@@ -189,16 +189,17 @@ namespace Sense.Db
         using (var cmd = new SqlCeCommand("", GlobalsDb.conn))
         {
           var names = new List<string>();
+          var pars = new List<string>();
           var sets = new List<string>();
           for (int i = 0; i < Fields.Length; i++)
           {
             object v = Fields[i].DbValue;
-            if (!insert || v != null) { cmd.Parameters.AddWithValue("@p" + i, v); names.Add(Fields[i].Name); sets.Add(Fields[i].Name + " = @p" + i); }
+            if (!insert || v != null) { cmd.Parameters.AddWithValue("@p" + i, v); names.Add(Fields[i].Name); pars.Add("@p" + i); sets.Add(Fields[i].Name + " = @p" + i); }
           }
           if (insert)
           {
             cmd.CommandText = names.Count == 0 ? "INSERT INTO " + TableName + " DEFAULT VALUES"
-              : "INSERT INTO " + TableName + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", sets.ConvertAll(x => x.Substring(x.IndexOf('@')))) + ")";
+              : "INSERT INTO " + TableName + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", pars) + ")";
             cmd.ExecuteNonQuery();
             cmd.CommandText = "SELECT last_insert_rowid()";
             id = Convert.ToInt64(cmd.ExecuteScalar());
