@@ -474,6 +474,8 @@ namespace DorvoTec {
 						// Each row is saved inside the loop; rows already saved stay changed if a
 						// later row fails.
 						myGlobals.theApp.dsPOS.SaveDs();
+						// A saved row leaves the result unless the value stays the same.
+						if (newval == oldval) myGlobals.theApp.dsPOS.MoveNext();
 					}
 					return (true);
 				}

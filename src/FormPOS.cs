@@ -2574,8 +2574,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
             }
 
             // CentralField is whatever the last mode branch set. With no matching mode and a
-            // non-first record, it keeps the value from an earlier call.
-            if (!IsFirstDS)
+            // non-first record, it keeps the value from an earlier call. Modes 5 and 6 start
+            // their first record at CentralField too (Menge, Staerke).
+            if (!IsFirstDS || myGlobals.Erfassungsart > 4)
             {
                 CentralField.Focus();
             }

@@ -1045,7 +1045,7 @@ namespace DorvoTec
                 try
                 {
                     strSql = "SELECT * FROM " + myGlobals.theApp.dsKOPF.TableName +
-                                " WHERE ";
+                                " WHERE 1 = 0 OR ";
                     for (int n = 0; n < listView.Items.Count; n++)
                     {
                         if (listView.Items[n].Checked) 
@@ -1067,9 +1067,8 @@ namespace DorvoTec
                         }
                     }
                     // Cuts the trailing " OR " (four characters) off the WHERE clause built above.
-                    // If no row is checked, only " WHERE " is left, the cut removes "WHERE", and
-                    // the query that follows is not valid SQL; the exception is logged in the
-                    // catch of the execution block and nothing is printed.
+                    // If no row is checked, " WHERE 1 = 0" is left, which selects no package, so
+                    // no package is printed.
                     strSql = strSql.Remove(strSql.Length - 4, 4);  // 'OR' vom String abschneiden
                 }
                 catch (Exception ex)
@@ -2009,7 +2008,7 @@ namespace DorvoTec
                             dDurchschnittsbreite = myGlobals.MyRound(dDurchschnittsbreite, 1);
 
                             myGlobals.Printer.PrintString(
-                                "Gesamtbreite: " + dSumBreite.ToString() + " cm (" +
+                                "Gesamtbreite: " + myGlobals.MyRound(dSumBreite, 1).ToString() + " cm (" +
                                 dDurchschnittsbreite.ToString() + " cm)"
                             );
                         }

@@ -77,6 +77,8 @@ namespace DorvoTec
             lbUhrzeit.Bounds = new Rectangle(05, 60, 85, 20);
             dtpUhrzeit.Bounds = new Rectangle(110, 60, 95, 20);
             lbLautst.Bounds = new Rectangle(05, 90, 85, 20);
+            // The trackbars keep the height given here, so none covers the one below it.
+            tBarLautst.AutoSize = tBarBel_Batt_D.AutoSize = tBarBel_Ext_D.AutoSize = false;
             tBarLautst.Bounds = new Rectangle(110, 90, 110, 20);
             lbBel_Dev.Bounds = new Rectangle(05, 130, 85, 20);
             lbBel_Batt_D.Bounds = new Rectangle(15, 150, 85, 20);
@@ -191,6 +193,8 @@ namespace DorvoTec
             this.tBarLautst.Name = "tBarLautst";
             this.tBarLautst.Size = new System.Drawing.Size(109, 17);
             this.tBarLautst.TabIndex = 13;
+            // Starts on its Minimum (1, set in the constructor) before the handler is attached.
+            this.tBarLautst.Value = 1;
             this.tBarLautst.ValueChanged += new System.EventHandler(this.tBarLautst_ValueChanged);
             // 
             // lbLautst

@@ -175,8 +175,7 @@ namespace DorvoTec
         }
 
         /// <summary>
-        /// Inverse of ConvertToDouble: 1.234567 becomes 1234567. The cast truncates, so values not
-        /// already rounded to six places can lose one unit.
+        /// Inverse of ConvertToDouble: 1.234567 becomes 1234567, rounded to the nearest unit.
         /// </summary>
         public static long ConvertToLong(double dVal)
         {
@@ -184,7 +183,7 @@ namespace DorvoTec
 
             try
             {
-                lVal = (long)(dVal * Math.Pow(10, 6));
+                lVal = (long)Math.Round(dVal * Math.Pow(10, 6));
                 return lVal;
             }
             catch (Exception)

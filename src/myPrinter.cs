@@ -9,10 +9,10 @@ namespace DorvoTec
   /// <summary>
   /// The printer of the program: lists the printers, ports and baud rates to choose from and
   /// prints line by line, counting lines, pages and the characters of the current line.
-  /// A printer whose name begins with "RTF" writes the job as an RTF file into the folder
-  /// "My Documents" beside the program; the others are ESC/P printers on a serial port. The
-  /// device of a port is the Drucker setting named like the port without its colon (COM1: ->
-  /// Drucker/COM1), or the port name itself when that setting is empty.
+  /// A printer whose name begins with "RTF" writes the job, every copy on new pages, as an RTF
+  /// file into the folder "My Documents" beside the program; the others are ESC/P printers on a
+  /// serial port. The device of a port is the Drucker setting named like the port without its
+  /// colon (COM1: -> Drucker/COM1), or the port name itself when that setting is empty.
   /// </summary>
   public class myPrinter
   {
@@ -34,6 +34,8 @@ namespace DorvoTec
     private string m_Baud = "";
     private string m_Job = "";
     private bool m_bRTF;
+    // Set once the job's file is written: the next copy goes on a new page of the same file.
+    private bool m_bNextCopy;
     private Stream m_Stream;
     private SerialPort m_SerialPort;
     // ESC/P printers take the German characters in code page 850; RTF escapes them itself.
@@ -75,6 +77,7 @@ namespace DorvoTec
       m_bRTF = m_Printer.StartsWith("RTF");
       LINESMAX = linesPerPage;
       NEXTPAGE_FUNC = false;
+      m_bNextCopy = false;
     }
 
     /// <summary>
@@ -95,8 +98,18 @@ namespace DorvoTec
           Directory.CreateDirectory(strFolder);
           strTarget = strFolder + "\\" + m_Job + ".rtf";
           m_Encoding = Encoding.ASCII;
-          m_Stream = new FileStream(strTarget, FileMode.Create, FileAccess.Write);
-          Write(@"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0\fmodern Courier New;}}\paperw11906\paperh16838\margl567\margr567\margt567\margb567\f0\fs16 ");
+          m_Stream = new FileStream(strTarget, m_bNextCopy ? FileMode.Open : FileMode.Create, FileAccess.Write);
+          if (m_bNextCopy)
+          {
+            // The closing brace of the copy before gives way to a page break.
+            m_Stream.Seek(-1, SeekOrigin.End);
+            Write("\\page\r\n");
+          }
+          else
+          {
+            Write(@"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0\fmodern Courier New;}}\paperw11906\paperh16838\margl567\margr567\margt567\margb567\f0\fs16 ");
+          }
+          m_bNextCopy = true;
         }
         else
         {

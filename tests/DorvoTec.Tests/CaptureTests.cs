@@ -207,16 +207,15 @@ namespace DorvoTec.Tests
         Enter(app.formPOS, "100", "50", "300", "4");
         TestApp.Tap(app.formPOS, "btEnter");
         TestApp.Tap(app.formPOS, "btClose");
-        // m23: 1.234 m3 entered; the head needs a width.
+        // m23: 1.234 m3 typed into the first row, which starts at Menge; the head needs a width.
         Head(app, "btM23", "tbBreite=12");
         Assert.Same(app.formPOS, app.activeForm);
-        Put(app.formPOS, "tbMenge", "1.234");
+        TestApp.Type(app.formPOS, "1.234");
         TestApp.Tap(app.formPOS, "btEnter");
         TestApp.Tap(app.formPOS, "btClose");
-        // PLA: 20 mm, 2.50 m, 1.25 m, 2 pieces.
+        // PLA: 20 mm, 2.50 m, 1.25 m, 2 pieces; the first row starts at Staerke.
         Head(app, "btPLA");
-        Put(app.formPOS, "tbStaerke", "20");
-        Enter(app.formPOS, "", "2.50", "1.25", "2");
+        Enter(app.formPOS, "20", "2.50", "1.25", "2");
         TestApp.Tap(app.formPOS, "btEnter");
         Assert.Equal("60000/600000", Sizes(1));
         Assert.Equal("1234000/0", Sizes(2));
@@ -478,10 +477,12 @@ namespace DorvoTec.Tests
       {
         FormAUSWAHLERFASSUNG f = Open(app);
         Head(app, "btPAK");
-        Enter(app.formPOS, "27", "400", "25");
+        // 1.03 m x 0.13 m x 0.030 m is 0.004017 m3 exactly.
+        Enter(app.formPOS, "30", "103", "13");
         Pump();
-        TestApp.Type(app.formPOS, "30");
+        TestApp.Type(app.formPOS, "25");
         Pump();
+        Assert.Equal("4017/133900 7725/257500", Sizes(1));
         TestApp.Tap(app.formPOS, "btClose");
         OnRow(f, 0, "btKorrektur");
         FormKORREKTUR k = app.formKORREKTUR;
@@ -492,16 +493,20 @@ namespace DorvoTec.Tests
         }
         foreach (string cb in new[] { "cbStaerke", "cbLaenge" })
           typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, cb), new object[] { EventArgs.Empty });
-        Put(k, "tbStaerkeAlt", "27");
-        Put(k, "tbStaerkeNeu", "25");
-        Put(k, "tbLaengeAlt", "400");
-        Put(k, "tbLaengeNeu", "300");
-        using (MessageBoxes boxes = new MessageBoxes())
+        // Then the same values again: every row is changed once and the correction ends.
+        foreach (string[] v in new[] { new[] { "30", "25", "103", "300" }, new[] { "25", "25", "300", "300" } })
         {
-          TestApp.Tap(k, "btEnter");
-          Assert.Equal(new[] { "Änderungen abgeschlossen!" }, boxes.Texts);
+          Put(k, "tbStaerkeAlt", v[0]);
+          Put(k, "tbStaerkeNeu", v[1]);
+          Put(k, "tbLaengeAlt", v[2]);
+          Put(k, "tbLaengeNeu", v[3]);
+          using (MessageBoxes boxes = new MessageBoxes())
+          {
+            TestApp.Tap(k, "btEnter");
+            Assert.Equal(new[] { "Änderungen abgeschlossen!" }, boxes.Texts);
+          }
+          Assert.Equal("9750/390000 18750/750000", Sizes(1));
         }
-        Assert.Equal("18750/750000 22500/900000", Sizes(1));
         Assert.Equal(2, Num("SELECT COUNT(*) FROM POS WHERE Staerke = 250 AND Staerke_Temp = 25 AND Laenge = 300 AND Laenge_Temp = 300"));
         TestApp.Tap(k, "btClose");
         // Only PAK and BLO packages can be corrected.

@@ -103,6 +103,40 @@ namespace DorvoTec.Tests
       }
     }
 
+    /// <summary>Aufmass-Übersicht › the customer's measurement › tab Param/Druck/Sich › Drucken.</summary>
+    static FormPRINT OpenPrint(myAppClass app, string kunde)
+    {
+      using (new MessageBoxes("OK"))
+        TestApp.Tap(app.formMain, "btSchnittholz");
+      FormAUFMASSSel sel = app.formAUFMASSSel;
+      ListBox list = TestApp.Control<ListBox>(sel, "listBox1");
+      list.SelectedIndex = Enumerable.Range(0, list.Items.Count).First(i => list.Items[i].ToString().Contains(kunde));
+      TestApp.Control<TabControl>(sel, "tabControl1").SelectedIndex = 1;
+      using (new MessageBoxes("OK"))
+        TestApp.Tap(sel, "btDrucken");
+      Assert.Same(app.formPRINT, app.activeForm);
+      return app.formPRINT;
+    }
+
+    static void Print(FormPRINT f)
+    {
+      using (MessageBoxes boxes = new MessageBoxes())
+      {
+        TestApp.Tap(f, "btDrucken");
+        Assert.Equal(new[] { "Ausdruck fertiggestellt." }, boxes.Texts);
+      }
+    }
+
+    /// <summary>HUBER 1 with package 1 (widths 25 and 26.2 cm), MAIER 1 with package 7; HUBER's printout file is removed.</summary>
+    static void TwoMeasurements()
+    {
+      Sql("INSERT INTO AUFMASS (pk_IDFile, AufmassNr, KundenKuerzel, Datum, Datum2, Due) VALUES (1, 1, 'HUBER', '05.03.2024', '2024.03.05', 0), (2, 1, 'MAIER', '06.03.2024', '2024.03.06', 0)");
+      Sql("INSERT INTO PARAMETER (pk_IDFile, Nennstaerke, QualitaetEinzel, PartieNr, LieferscheinNr) VALUES (1, 'N', 'N', 'N', 0), (2, 'N', 'N', 'N', 0)");
+      Sql("INSERT INTO KOPF (pk_IDFile, pk_PaketNr, HolzartKuerzel, Erfassungsart) VALUES (1, 1, 'FI', 1), (2, 7, 'KI', 1)");
+      Sql("INSERT INTO POS (pk_IDFile, pk_PaketNr, Nr, Staerke, Laenge, Breite, m3) VALUES (1, 1, 1, 250, 400, 250, 25000), (1, 1, 2, 250, 400, 262, 26200), (2, 7, 1, 250, 400, 300, 30000)");
+      File.Delete(Documents + "HUBER_1.rtf");
+    }
+
     [Fact]
     public void TestPageThroughRtfFileAndSerialPrinter()
     {
@@ -218,23 +252,11 @@ namespace DorvoTec.Tests
         }
         File.Delete(Documents + "MUELLER_12.rtf");
 
-        using (new MessageBoxes("OK"))
-          TestApp.Tap(app.formMain, "btSchnittholz");
-        FormAUFMASSSel sel = app.formAUFMASSSel;
-        TestApp.Control<ListBox>(sel, "listBox1").SelectedIndex = 0;
-        TestApp.Control<TabControl>(sel, "tabControl1").SelectedIndex = 1;
-        using (new MessageBoxes("OK"))
-          TestApp.Tap(sel, "btDrucken");
-        FormPRINT f = app.formPRINT;
-        Assert.Same(f, app.activeForm);
+        FormPRINT f = OpenPrint(app, "MUELLER");
         Choose(f, "cobKopf", "1");
         Choose(f, "cobFuss", "1");
-        using (MessageBoxes boxes = new MessageBoxes())
-        {
-          TestApp.Tap(f, "btDrucken");
-          Assert.Equal(new[] { "Ausdruck fertiggestellt." }, boxes.Texts);
-        }
-        Assert.Same(sel, app.activeForm);
+        Print(f);
+        Assert.Same(app.formAUFMASSSel, app.activeForm);
         Assert.Equal("1", Get(myConfiguration._DRUCKEN, myConfiguration.Kopf));
 
         string[] pages = Regex.Replace(File.ReadAllText(Documents + "MUELLER_12.rtf"), @"\{\\b (.*?)\}", "$1").Split(new[] { "\\page\r\n" }, StringSplitOptions.None);
@@ -255,6 +277,45 @@ namespace DorvoTec.Tests
         Assert.Contains("Z U S A M M E N S T E L L U N G", pages[1]);
         Assert.Matches(@"EI +25 mm +" + Regex.Escape(myGlobals.GetRoundedStringValueM3(total / 1e6)), pages[1]);
         Assert.Matches(@"Gesamt: +" + Regex.Escape(myGlobals.GetRoundedStringValueM3(total / 1e6)), pages[1]);
+      });
+    }
+
+    [Fact]
+    public void CopiesFollowOnNewPagesOfTheRtfFileWithTheWidthSumRounded()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.Druckform_Paketsumme, "2");
+        TwoMeasurements();
+        FormPRINT f = OpenPrint(app, "HUBER");
+        Choose(f, "cobExemplare", "2");
+        Print(f);
+        string rtf = File.ReadAllText(Documents + "HUBER_1.rtf").Replace(',', '.');
+        Assert.StartsWith(@"{\rtf1", rtf);
+        Assert.EndsWith("}", rtf);
+        string[] copies = rtf.Split(new[] { "\\page\r\n" }, StringSplitOptions.None);
+        Assert.Equal(2, copies.Length);
+        foreach (string copy in copies)
+        {
+          Assert.Contains("A U F M A S S L I S T E", copy);
+          Assert.Contains("Gesamtbreite: 51.2 cm (25.6 cm)", copy);
+        }
+      });
+    }
+
+    [Fact]
+    public void NoPackageTickedPrintsNoneOfAnotherMeasurement()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKEN, myConfiguration.AllesDrucken, "N");
+        TwoMeasurements();
+        FormPRINT f = OpenPrint(app, "HUBER");
+        foreach (ListViewItem item in TestApp.Control<ListView>(f, "listView").Items) item.Checked = false;
+        Print(f);
+        string rtf = File.ReadAllText(Documents + "HUBER_1.rtf");
+        Assert.Contains("A U F M A S S L I S T E", rtf);
+        Assert.DoesNotContain("Paket:", rtf);
       });
     }
   }

@@ -103,13 +103,19 @@ namespace DorvoTec.Tests
     {
       TestApp.Run(app =>
       {
+        // Opening the screen shows the device's volume (step 3) and leaves it as it is.
+        FormSYSTEM.waveOutSetVolume(0, 1717986918);
         TestApp.Tap(app.formMain, "btEinstellungen");
         TestApp.Tap(app.formSETUP, "btSystem");
         FormSYSTEM form = app.formSYSTEM;
         Assert.Same(form, app.activeForm);
         TrackBar volume = TestApp.Control<TrackBar>(form, "tBarLautst");
         TrackBar backlight = TestApp.Control<TrackBar>(form, "tBarBel_Batt_D");
-        int iVolume = volume.Value == 4 ? 3 : 4;
+        long lVolume = 0;
+        FormSYSTEM.waveOutGetVolume(0, ref lVolume);
+        Assert.Equal(1717986918, lVolume);
+        Assert.Equal(3, volume.Value);
+        int iVolume = 4;
         int iBacklight = backlight.Value == 20 ? 21 : 20;
         volume.Value = iVolume;
         backlight.Value = iBacklight;
