@@ -254,11 +254,18 @@ namespace Sense.Forms
       return c;
     }
 
-    /// <summary>Inserts s at the caret of the focused text box, if shown, replacing the selection, within MaxLength.</summary>
-    private void TypeText(string s)
+    /// <summary>The focused text box if it is shown: keys never reach a hidden one.</summary>
+    private TextBox FocusedTextBox()
     {
       TextBox tb = FocusedControl() as TextBox;
-      if (tb == null || !tb.Visible || string.IsNullOrEmpty(s)) return;
+      return tb != null && tb.Visible ? tb : null;
+    }
+
+    /// <summary>Inserts s at the caret of the focused text box, replacing the selection, within MaxLength.</summary>
+    private void TypeText(string s)
+    {
+      TextBox tb = FocusedTextBox();
+      if (tb == null || string.IsNullOrEmpty(s)) return;
       foreach (char ch in s)
       {
         int start = tb.SelectionStart, len = tb.SelectionLength;
@@ -269,11 +276,11 @@ namespace Sense.Forms
       }
     }
 
-    /// <summary>Deletes the selection, or the character before the caret, of the focused text box, if shown.</summary>
+    /// <summary>Deletes the selection, or the character before the caret, of the focused text box.</summary>
     private void Delete()
     {
-      TextBox tb = FocusedControl() as TextBox;
-      if (tb == null || !tb.Visible) return;
+      TextBox tb = FocusedTextBox();
+      if (tb == null) return;
       int start = tb.SelectionStart, len = tb.SelectionLength;
       if (len == 0 && start > 0) { start--; len = 1; }
       if (len == 0) return;
