@@ -43,7 +43,8 @@ namespace DorvoTec
 
       tcMainDir = myGlobals.Configuration.Read(myConfiguration._ALLGEMEIN, myConfiguration.Datensicherungspfad);
 
-      Directory.CreateDirectory(tcMainDir);
+      try { Directory.CreateDirectory(tcMainDir); }
+      catch { }
 
       // Without this directory nothing can be listed or restored, so the form stays empty and OK
       // stays disabled.

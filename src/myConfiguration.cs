@@ -91,7 +91,9 @@ namespace DorvoTec
 			}
 			catch (Exception ex)
 			{
-				myGlobals.theApp.WriteToLogFile(ToString() + " Konstruktor ", ex);
+				// At the globals' own start the application object does not exist yet.
+				if (myGlobals.theApp != null)
+					myGlobals.theApp.WriteToLogFile(ToString() + " Konstruktor ", ex);
 			}
 
 

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,6 +18,29 @@ namespace DorvoTec.Tests
         Assert.True(app.formMain.Visible);
         Assert.Equal("Schnittholzerfassung\nV" + myGlobals.Version, TestApp.Control<Label>(app.formMain, "lbTitle").Text);
       });
+    }
+
+    [Fact]
+    public void StartWithAnUnreadableConfigurationFileStillRuns()
+    {
+      string dir = Path.Combine(Path.GetTempPath(), "DorvoTecStartTests", Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(dir);
+      try
+      {
+        foreach (string f in Directory.GetFiles(TestApp.Dir)) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+        File.WriteAllText(Path.Combine(dir, myAppClass.CONFIGURATION_FILE_NAME), "<Konfig>");
+        ProcessStartInfo start = new ProcessStartInfo("mono", "DorvoTec.exe") { WorkingDirectory = dir, UseShellExecute = false };
+        using (Process p = Process.Start(start))
+        {
+          bool ended = p.WaitForExit(10000);
+          if (!ended) p.Kill();
+          Assert.False(ended, "The program ended at its start");
+        }
+      }
+      finally
+      {
+        Directory.Delete(dir, true);
+      }
     }
 
     [Fact]

@@ -225,7 +225,7 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
-    public void BackupIntoAFolderThatCannotBeMadeReportsTheError()
+    public void BackupOrRestoreWithAFolderThatCannotBeMadeReportsTheError()
     {
       RunWithBackupFolder((app, dir) =>
       {
@@ -240,6 +240,11 @@ namespace DorvoTec.Tests
           Assert.StartsWith("Datensicherung: Fehler", boxes.Texts[1]);
         }
         Assert.Equal(last, TestApp.Control<Label>(form, "lbLetzteSicherung").Text);
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(form, "btRestore");
+          Assert.Equal(new[] { "Wiederherstellen: Pfad für Sicherung existiert nicht!" }, boxes.Texts);
+        }
         File.Delete(dir);
       });
     }
