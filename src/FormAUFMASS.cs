@@ -676,11 +676,15 @@ namespace DorvoTec
             {
                 try
                 {
-                    SaveDs();//Speichern des neuen Aufmaß, bei dem die Nr. des Kunden eingegeben wird.
+                    if (!SaveDs())//Speichern des neuen Aufmaß, bei dem die Nr. des Kunden eingegeben wird.
+                    {
+                        return;
+                    }
                 }
                 catch (Exception ex)
                 {
                     myGlobals.theApp.WriteToLogFile(this.ToString() + "btEnter_Click 1 ", ex);
+                    return;
                 }
                 try
                 {
@@ -1011,9 +1015,8 @@ namespace DorvoTec
                 else
                 {
                     myKeyboards.keyb_kunde.act_page = 1;
-                    // Page count is count divided by page length plus one. For example, 25
-                    // customers at 10 per page give 3 pages.
-                    myKeyboards.keyb_kunde.tot_pages = (i / myKeyboards.keyb_kunde.page_length) + 1;
+                    // Page count rounds up: 25 customers at 10 per page give 3 pages, 20 give 2.
+                    myKeyboards.keyb_kunde.tot_pages = ((i - 1) / myKeyboards.keyb_kunde.page_length) + 1;
                 }
             }
             catch (Exception ex)

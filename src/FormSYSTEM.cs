@@ -15,13 +15,13 @@ namespace DorvoTec
     public class FormSYSTEM : FormKeyb
     {
         [DllImport("coredll.dll", SetLastError = true)]
-        public static extern int waveOutGetVolume(int hwo, ref long theVolume);
+        public static extern int waveOutGetVolume(int hwo, ref uint theVolume);
         /// <summary>
-        /// The volume is passed as a long here; the native call takes a 32-bit value holding left
-        /// and right channel in its low and high words.
+        /// The volume is the 32-bit value the native call takes, holding left and right channel
+        /// in its low and high words.
         /// </summary>
         [DllImport("coredll.dll", SetLastError = true)]
-        public static extern int waveOutSetVolume(int hwo, long theVolume);
+        public static extern int waveOutSetVolume(int hwo, uint theVolume);
 
         [DllImport("coredll.dll", SetLastError = true)]
         public static extern IntPtr CreateEvent(IntPtr lpEventAttributes, bool bManualReset, bool bInitialState, string lpName);
@@ -344,11 +344,17 @@ namespace DorvoTec
                     // Key name casing and value names differ from the NautizX7 branch and must
                     // stay as they are for this device.
                     tBarBel_Batt_D.Value = (int)Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "DCbrightness", 0);
-                    tBarBel_Ext_D.Value = (int)Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "ACbrightness", 0);
                 }
                 catch (Exception)
                 {
                     tBarBel_Batt_D.Value = 0;
+                }
+                try
+                {
+                    tBarBel_Ext_D.Value = (int)Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "ACbrightness", 0);
+                }
+                catch (Exception)
+                {
                     tBarBel_Ext_D.Value = 0;
                 }
             }
@@ -361,7 +367,7 @@ namespace DorvoTec
 
             // Lautstärke
             // -------------------------------------------------
-            long lVal = 0;
+            uint lVal = 0;
             // Only the six exact values written by this form are recognised; any other volume
             // leaves the trackbar on its previous value.
             waveOutGetVolume(0, ref lVal);
@@ -428,7 +434,7 @@ namespace DorvoTec
 
         private void tBarLautst_ValueChanged(object sender, EventArgs e)
         {
-            long lVal = 0;
+            uint lVal = 0;
 
             // Setting the trackbar value in InitDialog also lands here and rewrites the same
             // volume.

@@ -103,18 +103,23 @@ namespace DorvoTec.Tests
     {
       TestApp.Run(app =>
       {
-        // Opening the screen shows the device's volume (step 3) and leaves it as it is.
+        // Opening the screen shows the device's volume (step 3) and leaves it as it is; a mains
+        // brightness out of range doesn't reset the battery one.
         FormSYSTEM.waveOutSetVolume(0, 1717986918);
+        Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "DCbrightness", 20);
+        Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "ACbrightness", 99);
         TestApp.Tap(app.formMain, "btEinstellungen");
         TestApp.Tap(app.formSETUP, "btSystem");
         FormSYSTEM form = app.formSYSTEM;
         Assert.Same(form, app.activeForm);
         TrackBar volume = TestApp.Control<TrackBar>(form, "tBarLautst");
         TrackBar backlight = TestApp.Control<TrackBar>(form, "tBarBel_Batt_D");
-        long lVolume = 0;
+        uint lVolume = 0;
         FormSYSTEM.waveOutGetVolume(0, ref lVolume);
-        Assert.Equal(1717986918, lVolume);
+        Assert.Equal(1717986918u, lVolume);
         Assert.Equal(3, volume.Value);
+        Assert.Equal(20, backlight.Value);
+        Assert.Equal(20, Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\ControlPanel\BackLight", "DCbrightness", 0));
         int iVolume = 4;
         int iBacklight = backlight.Value == 20 ? 21 : 20;
         volume.Value = iVolume;
