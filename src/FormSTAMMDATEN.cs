@@ -325,7 +325,7 @@ namespace DorvoTec
 		private int DataExport_Stammdaten()
 		{
 			//File Erstellen
-			XmlTextWriter myXmlTextWriter;
+			XmlTextWriter myXmlTextWriter = null;
 			try {
 				// An old export file is removed first so the writer never appends to earlier
 				// contents.
@@ -380,6 +380,12 @@ namespace DorvoTec
 				return 0;
 			} catch (Exception ex) {
 				myGlobals.theApp.WriteToLogFile(ToString() + " DataExport_Stammdaten 2 ", ex);
+				if (myXmlTextWriter != null) {
+					try {
+						myXmlTextWriter.Close();
+					} catch (Exception) {
+					}
+				}
 				return 1; // Fehler beim schreiben der Datei
 			}
 		}
@@ -405,6 +411,7 @@ namespace DorvoTec
 			myGlobals.theApp.HideInfo();
 			switch (returnValue) {
 				case 1:
+				case -1:
 					myGlobals.theApp.ShowMessageOk("Fehler bei Datenübertragung!", "OK");
 					break;
 				default:
@@ -414,7 +421,7 @@ namespace DorvoTec
 		}
 		private int DataImport_Stammdaten()
 		{
-			XmlTextReader myXmlTextReader;
+			XmlTextReader myXmlTextReader = null;
 			int cnt;
 			try {
 				// All seven tables are emptied before the file is parsed, so any later failure
@@ -462,9 +469,9 @@ namespace DorvoTec
 												fieldXml++;
 											} while (!(myXmlTextReader.NodeType == XmlNodeType.Element | fieldXml > 20));
 											// Returning -1 leaves the tables already cleared and
-											// partly refilled, and the caller treats -1 like
-											// success because it only checks for 1.
-											if (fieldXml == 20) { //Zeile wird nicht importiert
+											// partly refilled; the caller reports it as a failure.
+											if (fieldXml > 20) { //Zeile wird nicht importiert
+												myXmlTextReader.Close();
 												return -1;
 											} else {
 												foreach (ClassDbField dbField in table.Dataset.Fields) {
@@ -531,6 +538,9 @@ namespace DorvoTec
 			} catch (Exception ex) {
 				myGlobals.theApp.WriteToLogFile(ToString() + " DataImport_Stammdaten 1 ", ex);
 				
+				if (myXmlTextReader != null) {
+					myXmlTextReader.Close();
+				}
 				return 1;
 			}
 		}

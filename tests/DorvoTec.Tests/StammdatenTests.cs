@@ -197,6 +197,16 @@ namespace DorvoTec.Tests
           Assert.Equal("Fehler bei Datenübertragung!", boxes.Texts[boxes.Texts.Count - 1]);
         }
         Assert.True(File.Exists(app.STAMMDATEN_FILE_PATH));
+
+        // A file whose last customer ends after Name1 aborts the import: that is a failure too.
+        File.WriteAllText(app.STAMMDATEN_FILE_PATH, "<Stammdaten><VERMESSER><tk_VermesserID>1</tk_VermesserID><Name>Huber</Name></VERMESSER>"
+                          + "<KUNDE><KundenNr>12</KundenNr><Name1>Sägewerk Nord</Name1></KUNDE></Stammdaten>");
+        using (MessageBoxes boxes = new MessageBoxes("Yes", "OK", "OK"))
+        {
+          TestApp.Tap(app.formSTAMMDATEN, "btStammdatenEmpfangen");
+          Assert.Equal("Fehler bei Datenübertragung!", boxes.Texts[boxes.Texts.Count - 1]);
+        }
+        Assert.True(File.Exists(app.STAMMDATEN_FILE_PATH));
         File.Delete(app.STAMMDATEN_FILE_PATH);
       });
     }
