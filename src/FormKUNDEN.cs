@@ -583,7 +583,7 @@ namespace DorvoTec
                 tbLand.SetProperties(Dataset.Field("Land"),2,myKeyboards.keyb_KUNDEN_alpha, lbLand, tbPLZ);
                 tbPLZ.SetProperties(Dataset.Field("PLZ"),2,myKeyboards.keyb_KUNDEN_num, lbPLZ, tbOrt);
                 tbOrt.SetProperties(Dataset.Field("Ort"),2,myKeyboards.keyb_KUNDEN_alpha, lbOrt, tbTelefonNr);
-                tbTelefonNr.SetProperties(Dataset.Field("TelefonNr"),2,myKeyboards.keyb_KUNDEN_alpha, lbTelefonNr, null);
+                tbTelefonNr.SetProperties(Dataset.Field("TelefonNr"),2,myKeyboards.keyb_KUNDEN_alpha, lbTelefonNr, tbUStNr);
                 tbUStNr.SetProperties(Dataset.Field("UStNr"),2,myKeyboards.keyb_KUNDEN_alpha, lbUStNr, null);
 
                 // The form starts on the numeric keyboard, and btMenu and btClose also fall back
