@@ -57,9 +57,8 @@ namespace DorvoTec
                 BlockNrDruck = myGlobals.theApp.dsPARAMETER.Field("BlockNrDruck").strVal;
                 BlockDruck = myGlobals.theApp.dsPARAMETER.Field("BlockDruck").strVal;
                 PartieNr = myGlobals.theApp.dsPARAMETER.Field("PartieNr").strVal;
-                // LieferscheinNr is read through .Value, so a null column throws here and aborts
-                // after the string values above have already been replaced.
-                LieferscheinNr = myGlobals.theApp.dsPARAMETER.Field("LieferscheinNr").lVal.Value;
+                // An empty LieferscheinNr column counts as 0, so the row is taken over in full.
+                LieferscheinNr = myGlobals.theApp.dsPARAMETER.Field("LieferscheinNr").lVal ?? 0;
             }
             catch (Exception ex)
             {
