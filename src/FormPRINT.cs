@@ -540,8 +540,10 @@ namespace DorvoTec
             myGlobals.theApp.ShowInfo("Ausdruck wird vorbereitet...");
 
             // The customer abbreviation and the measurement number are joined with "_" and passed
-            // as the print job name. The lines-per-page setting must parse as an int, or this
-            // throws outside any try block.
+            // as the print job name. A lines-per-page setting that does not parse as an int ends
+            // in the catch at the end, like any printing failure.
+            try
+            {
             myGlobals.Printer.SetPrinter(
                 myGlobals.Configuration.Read(myConfiguration._DRUCKER, myConfiguration.Drucker),
                 myGlobals.Configuration.Read(myConfiguration._DRUCKER, myConfiguration.Schnittstelle),
@@ -589,8 +591,6 @@ namespace DorvoTec
 
             int i;
 
-            try
-            {
                 for (i = 0; i < lExemplare; i++)
                 {
                     // Each copy starts with automatic page change on. NextPage and EndPage switch

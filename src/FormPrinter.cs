@@ -201,8 +201,16 @@ namespace DorvoTec
 			#region "Follow Printsettings, defined in Program"
 			// The combo box indexes, not the texts, are passed to the printer. This holds only
 			// while the Fill methods list the items in the order SetPrinter expects. int.Parse
-			// throws if the lines-per-page setting is missing or not a number.
-			myGlobals.Printer.SetPrinter(this.cbPrinter.SelectedIndex, this.cbPort.SelectedIndex, this.cbBaud.SelectedIndex, "Init", int.Parse(myGlobals.Configuration.Read(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite)));
+			// throws if the lines-per-page setting is missing or not a number; that is logged, and
+			// every print sets the printer again.
+			try
+			{
+				myGlobals.Printer.SetPrinter(this.cbPrinter.SelectedIndex, this.cbPort.SelectedIndex, this.cbBaud.SelectedIndex, "Init", int.Parse(myGlobals.Configuration.Read(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite)));
+			}
+			catch (Exception ex)
+			{
+				myGlobals.theApp.WriteToLogFile(this.ToString() + " btEnter_Click ", ex);
+			}
 			#endregion
 
 			myGlobals.theApp.SwitchToForm(myGlobals.theApp.formSETUP);
@@ -217,11 +225,10 @@ namespace DorvoTec
 		private void btTestprint_Click(object sender, EventArgs e)
 		{
 			myGlobals.theApp.ShowInfo("Ausdruck läuft...");
-			// The printer is set up before the try block, so a bad lines-per-page value escapes
-			// the catch. When that happens, the "Ausdruck läuft" info stays on screen.
-			myGlobals.Printer.SetPrinter(this.cbPrinter.SelectedIndex, this.cbPort.SelectedIndex, this.cbBaud.SelectedIndex, "Testausdruck", int.Parse(myGlobals.Configuration.Read(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite)));
 			try
 			{
+				// A bad lines-per-page value ends in the catch below, like any printing failure.
+				myGlobals.Printer.SetPrinter(this.cbPrinter.SelectedIndex, this.cbPort.SelectedIndex, this.cbBaud.SelectedIndex, "Testausdruck", int.Parse(myGlobals.Configuration.Read(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite)));
 				// If PrintStart fails, it has shown the reason and removed the info text itself,
 				// and the method returns.
 				if (myGlobals.Printer.PrintStart() == false) return;

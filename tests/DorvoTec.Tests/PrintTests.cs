@@ -200,6 +200,23 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void EmptyLinesPerPageFailsTheTestPageAndEnterStillSaves()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite, "");
+        OpenSetup(app, "btDrucker");
+        FormPRINTER f = app.formPRINTER;
+        Assert.Equal(new[] { "Fehler beim Ausdruck!" }, TestPrint(f));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Visible && x.Controls.OfType<Label>().Any(l => l.Text == "Ausdruck läuft..."));
+        Choose(f, "cbBaud", "4800");
+        TestApp.Tap(f, "btEnter");
+        Assert.Same(app.formSETUP, app.activeForm);
+        Assert.Equal("4800", Get(myConfiguration._DRUCKER, myConfiguration.Baud));
+      });
+    }
+
+    [Fact]
     public void PrinterProgramSavesLayoutAndTexts()
     {
       TestApp.Run(app =>
@@ -300,6 +317,24 @@ namespace DorvoTec.Tests
           Assert.Contains("A U F M A S S L I S T E", copy);
           Assert.Contains("Gesamtbreite: 51.2 cm (25.6 cm)", copy);
         }
+      });
+    }
+
+    [Fact]
+    public void EmptyLinesPerPageFailsTheMeasurementPrint()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite, "");
+        TwoMeasurements();
+        FormPRINT f = OpenPrint(app, "HUBER");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(f, "btDrucken");
+          Assert.Equal(new[] { "Fehler beim Ausdruck!" }, boxes.Texts);
+        }
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Visible && x.Controls.OfType<Label>().Any(l => l.Text == "Ausdruck wird vorbereitet..."));
+        Assert.Same(f, app.activeForm);
       });
     }
 
