@@ -2054,10 +2054,10 @@ namespace DorvoTec
                                 lSumStueck.ToString().PadRight(5, ' '));
 
                         // For type 6, dSumBreite is overwritten with the per-position average, not
-                        // the per-piece average. Breite was divided by 1000 here, while types 1
-                        // and 2 divide by 10, yet the text "cm" is printed for both.
+                        // the per-piece average. Breite was summed in metres here, while types 1
+                        // and 2 sum cm, so it is turned into cm for the text "cm".
                         dSumBreite /= myGlobals.theApp.dsPOS.RecordCount;
-                        dSumBreite = myGlobals.MyRound(dSumBreite, 1);
+                        dSumBreite = myGlobals.MyRound(dSumBreite * 100, 1);
 
                         myGlobals.Printer.PrintString(
                                 " ".PadLeft(20 - myGlobals.Printer.CHARS_IN_LINE, ' ') +

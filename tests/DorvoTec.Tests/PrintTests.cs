@@ -339,6 +339,23 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void PiecesCaptureAverageWidthIsPrintedInCm()
+    {
+      TestApp.Run(app =>
+      {
+        Sql("INSERT INTO AUFMASS (pk_IDFile, AufmassNr, KundenKuerzel, Datum, Datum2, Due) VALUES (1, 3, 'BAUER', '05.03.2024', '2024.03.05', 0)");
+        Sql("INSERT INTO PARAMETER (pk_IDFile, Nennstaerke, QualitaetEinzel, PartieNr, LieferscheinNr) VALUES (1, 'N', 'N', 'N', 0)");
+        Sql("INSERT INTO KOPF (pk_IDFile, pk_PaketNr, HolzartKuerzel, Erfassungsart) VALUES (1, 1, 'FI', 6)");
+        // Widths 120 and 150 mm, 10 and 5 pieces.
+        Sql("INSERT INTO POS (pk_IDFile, pk_PaketNr, Nr, Staerke, Laenge, Breite, Stueck, m3) VALUES (1, 1, 1, 250, 400, 120, 10, 120000), (1, 1, 2, 250, 400, 150, 5, 75000)");
+        File.Delete(Documents + "BAUER_3.rtf");
+        Print(OpenPrint(app, "BAUER"));
+        string rtf = File.ReadAllText(Documents + "BAUER_3.rtf").Replace(',', '.');
+        Assert.Contains(@"St\'fcck: 15     Durchschnittsbreite: 13.5 cm", rtf);
+      });
+    }
+
+    [Fact]
     public void NoPackageTickedPrintsNoneOfAnotherMeasurement()
     {
       TestApp.Run(app =>
