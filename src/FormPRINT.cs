@@ -540,8 +540,10 @@ namespace DorvoTec
             myGlobals.theApp.ShowInfo("Ausdruck wird vorbereitet...");
 
             // The customer abbreviation and the measurement number are joined with "_" and passed
-            // as the print job name. The lines-per-page setting must parse as an int, or this
-            // throws outside any try block.
+            // as the print job name. A lines-per-page setting that does not parse as an int ends
+            // in the catch at the end, like any printing failure.
+            try
+            {
             myGlobals.Printer.SetPrinter(
                 myGlobals.Configuration.Read(myConfiguration._DRUCKER, myConfiguration.Drucker),
                 myGlobals.Configuration.Read(myConfiguration._DRUCKER, myConfiguration.Schnittstelle),
@@ -589,8 +591,6 @@ namespace DorvoTec
 
             int i;
 
-            try
-            {
                 for (i = 0; i < lExemplare; i++)
                 {
                     // Each copy starts with automatic page change on. NextPage and EndPage switch
@@ -2054,10 +2054,10 @@ namespace DorvoTec
                                 lSumStueck.ToString().PadRight(5, ' '));
 
                         // For type 6, dSumBreite is overwritten with the per-position average, not
-                        // the per-piece average. Breite was divided by 1000 here, while types 1
-                        // and 2 divide by 10, yet the text "cm" is printed for both.
+                        // the per-piece average. Breite was summed in metres here, while types 1
+                        // and 2 sum cm, so it is turned into cm for the text "cm".
                         dSumBreite /= myGlobals.theApp.dsPOS.RecordCount;
-                        dSumBreite = myGlobals.MyRound(dSumBreite, 1);
+                        dSumBreite = myGlobals.MyRound(dSumBreite * 100, 1);
 
                         myGlobals.Printer.PrintString(
                                 " ".PadLeft(20 - myGlobals.Printer.CHARS_IN_LINE, ' ') +

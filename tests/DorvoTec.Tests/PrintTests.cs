@@ -200,6 +200,23 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void EmptyLinesPerPageFailsTheTestPageAndEnterStillSaves()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite, "");
+        OpenSetup(app, "btDrucker");
+        FormPRINTER f = app.formPRINTER;
+        Assert.Equal(new[] { "Fehler beim Ausdruck!" }, TestPrint(f));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Visible && x.Controls.OfType<Label>().Any(l => l.Text == "Ausdruck läuft..."));
+        Choose(f, "cbBaud", "4800");
+        TestApp.Tap(f, "btEnter");
+        Assert.Same(app.formSETUP, app.activeForm);
+        Assert.Equal("4800", Get(myConfiguration._DRUCKER, myConfiguration.Baud));
+      });
+    }
+
+    [Fact]
     public void PrinterProgramSavesLayoutAndTexts()
     {
       TestApp.Run(app =>
@@ -300,6 +317,41 @@ namespace DorvoTec.Tests
           Assert.Contains("A U F M A S S L I S T E", copy);
           Assert.Contains("Gesamtbreite: 51.2 cm (25.6 cm)", copy);
         }
+      });
+    }
+
+    [Fact]
+    public void EmptyLinesPerPageFailsTheMeasurementPrint()
+    {
+      TestApp.Run(app =>
+      {
+        Set(myConfiguration._DRUCKER_PROGRAMM, myConfiguration.ZeilenProSeite, "");
+        TwoMeasurements();
+        FormPRINT f = OpenPrint(app, "HUBER");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(f, "btDrucken");
+          Assert.Equal(new[] { "Fehler beim Ausdruck!" }, boxes.Texts);
+        }
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Visible && x.Controls.OfType<Label>().Any(l => l.Text == "Ausdruck wird vorbereitet..."));
+        Assert.Same(f, app.activeForm);
+      });
+    }
+
+    [Fact]
+    public void PiecesCaptureAverageWidthIsPrintedInCm()
+    {
+      TestApp.Run(app =>
+      {
+        Sql("INSERT INTO AUFMASS (pk_IDFile, AufmassNr, KundenKuerzel, Datum, Datum2, Due) VALUES (1, 3, 'BAUER', '05.03.2024', '2024.03.05', 0)");
+        Sql("INSERT INTO PARAMETER (pk_IDFile, Nennstaerke, QualitaetEinzel, PartieNr, LieferscheinNr) VALUES (1, 'N', 'N', 'N', 0)");
+        Sql("INSERT INTO KOPF (pk_IDFile, pk_PaketNr, HolzartKuerzel, Erfassungsart) VALUES (1, 1, 'FI', 6)");
+        // Widths 120 and 150 mm, 10 and 5 pieces.
+        Sql("INSERT INTO POS (pk_IDFile, pk_PaketNr, Nr, Staerke, Laenge, Breite, Stueck, m3) VALUES (1, 1, 1, 250, 400, 120, 10, 120000), (1, 1, 2, 250, 400, 150, 5, 75000)");
+        File.Delete(Documents + "BAUER_3.rtf");
+        Print(OpenPrint(app, "BAUER"));
+        string rtf = File.ReadAllText(Documents + "BAUER_3.rtf").Replace(',', '.');
+        Assert.Contains(@"St\'fcck: 15     Durchschnittsbreite: 13.5 cm", rtf);
       });
     }
 
