@@ -577,9 +577,9 @@ namespace DorvoTec
 									catch (Exception ex)
 									{
 										myGlobals.theApp.WriteToLogFile(this.ToString() + " DataExport 2 ", ex);
-										// Returning at this point leaves the writer open and the
-										// file incomplete; the caller reports code 1 and no Due
-										// flag is set to 2.
+										// The file stays incomplete; the caller reports code 1
+										// and no Due flag is set to 2.
+										writer.Close();
 										return 1;
 									}
 									writer.WriteEndElement();
@@ -590,6 +590,7 @@ namespace DorvoTec
                         catch (Exception ex)
                         {
                             myGlobals.theApp.WriteToLogFile(this.ToString() + " DataExport 3 ", ex);
+                            writer.Close();
                             return 1;
                         }
 						writer.WriteEndElement();

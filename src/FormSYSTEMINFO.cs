@@ -95,8 +95,9 @@ namespace DorvoTec
 			{
 			int iVal = getBatteryPower();
 
-			// Setting Value outside the bar's range throws; the catch below logs it and keeps the
-			// previous reading on screen.
+			// A percentage outside the bar's range (255: unknown, e.g. on mains) keeps the previous
+			// reading on screen.
+			if (iVal > this.progressBar1.Maximum) return;
 			this.progressBar1.Value = iVal;
 
 				this.lbCaptionPercent.Text = string.Format("{0}%", this.progressBar1.Value);
