@@ -1006,12 +1006,21 @@ namespace DorvoTec
 
     private bool pf_komb_pk_PaketNr_pkBlockNr()
     {
-      // long.Parse throws on non-numeric text. This happens before the try block, so the exception
-      // reaches the caller instead of being logged.
-      long iPaketNr = long.Parse(tbpk_PaketNr.Text);
+      // Text that is no number (typed on the alpha keyboard) is refused like an empty entry: its box
+      // gets the focus and nothing is saved.
+      long iPaketNr;
+      if (!long.TryParse(tbpk_PaketNr.Text, out iPaketNr))
+      {
+        this.tbpk_PaketNr.Focus();
+        return false;
+      }
       long iBlockNr = 0;
       if (myGlobals.Erfassungsart == 2 || myGlobals.Erfassungsart == 3)
-        iBlockNr = long.Parse(tbpk_BlockNr.Text);
+        if (!long.TryParse(tbpk_BlockNr.Text, out iBlockNr))
+        {
+          this.tbpk_BlockNr.Focus();
+          return false;
+        }
       try
       {
         if (this.m_bNew)
@@ -1265,9 +1274,8 @@ namespace DorvoTec
         else
         {
           keyb.act_page = 1;
-          // One page is always added, even when the count fills its last page exactly. For
-          // example, 20 entries with a page length of 10 give 3 pages.
-          keyb.tot_pages = (i / keyb.page_length) + 1;
+          // Rounded up to whole pages: 20 entries at 10 per page give 2 pages, 21 give 3.
+          keyb.tot_pages = ((i - 1) / keyb.page_length) + 1;
         }
       }
       catch (Exception exc)
@@ -1332,6 +1340,7 @@ namespace DorvoTec
               SqlCeDataAdapter myAdapter = new SqlCeDataAdapter(myCmd);
               DataSet dsPartielist = new DataSet();
               myAdapter.Fill(dsPartielist);
+              myCmd.Dispose();
               // An unparsable or partial number throws in long.Parse and is silently ignored, so
               // intermediate keystrokes are tolerated.
               if (dsPartielist.Tables.Count > 0 && dsPartielist.Tables[0].Rows.Count < 1)

@@ -310,6 +310,33 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void HeadRefusesLettersAsPackageOrBlockNumber()
+    {
+      TestApp.Run(app =>
+      {
+        Open(app);
+        Tab(app.formAUSWAHLERFASSUNG, 0);
+        TestApp.Tap(app.formAUSWAHLERFASSUNG, "btBLO");
+        FormKOPF k = app.formKOPF;
+        // Letters from the alpha keyboard: Enter keeps the head open on the box; a number then saves.
+        foreach (string box in new[] { "tbpk_PaketNr", "tbpk_BlockNr" })
+        {
+          Put(k, box, "");
+          TestApp.Tap(k, "btkeyb_alpha");
+          TestApp.Type(k, "a");
+          TestApp.Tap(k, "btEnter");
+          Assert.Same(k, app.activeForm);
+          Assert.True(TestApp.Control<TextBox>(k, box).Focused);
+          TestApp.Tap(k, "bt123");
+          Put(k, box, "1");
+        }
+        TestApp.Tap(k, "btEnter");
+        Assert.Same(app.formPOS, app.activeForm);
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF WHERE pk_PaketNr = 1 AND pk_BlockNr = 1"));
+      });
+    }
+
+    [Fact]
     public void BlockListRenumberingMovesPositionsAndDeleteAsksTwice()
     {
       TestApp.Run(app =>
