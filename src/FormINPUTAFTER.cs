@@ -303,7 +303,7 @@ namespace DorvoTec
 			private bool pf_Nennstaerke()
 			{
 				// An empty thickness passes the check. A filled one has to be greater than zero.
-				if (!(Field("Nennstaerke").IsEmpty))
+				if (!(Field("Nennstaerke").IsEmpty) || tbNennstaerke.Text.Length > 0)
 				{
 					if ((Field("Nennstaerke").lVal > 0) &&
 						(Field("Nennstaerke").lVal != null))
@@ -328,7 +328,7 @@ namespace DorvoTec
 				if (!pf_Nennstaerke()) return;
 				try
 				{
-					myGlobals.theApp.dsKOPF.Field("Nennstaerke").lVal = long.Parse(tbNennstaerke.Text);
+					myGlobals.theApp.dsKOPF.Field("Nennstaerke").lVal = Field("Nennstaerke").lVal;
 				}
 				catch (Exception ex)
 				{
@@ -362,7 +362,7 @@ namespace DorvoTec
 				if (!pf_Nennstaerke()) return;
 				try
 				{
-					myGlobals.theApp.dsKOPF.Field("Nennstaerke").lVal = long.Parse(tbNennstaerke.Text);
+					myGlobals.theApp.dsKOPF.Field("Nennstaerke").lVal = Field("Nennstaerke").lVal;
 					if (tbQualitaetKuerzel.Text.Length == 0)
 					{
 						myGlobals.theApp.dsKOPF.Field("QualitaetKuerzel").strVal = null;
@@ -378,8 +378,8 @@ namespace DorvoTec
 				}
 			}
 
-			// The save runs in every mode, even when no branch above applied or a parse failed and
-			// was logged.
+			// The save runs in every mode, even when no branch above applied or an assignment failed
+			// and was logged.
 			try
             {
                 myGlobals.theApp.dsKOPF.SaveDs();
@@ -420,9 +420,9 @@ namespace DorvoTec
                 else
                 {
                     keyb.act_page = 1;
-                    // Integer division plus one: with page_length 10, 25 entries give 3 pages, and
-                    // exactly 20 entries also give 3.
-                    keyb.tot_pages = i / keyb.page_length + 1;
+                    // Rounded up to whole pages: with page_length 10, 25 entries give 3 pages, and
+                    // exactly 20 entries give 2.
+                    keyb.tot_pages = (i - 1) / keyb.page_length + 1;
                 }
             }
             catch (Exception ex)

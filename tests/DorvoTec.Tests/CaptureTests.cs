@@ -498,6 +498,27 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void InputAfterWithThicknessLeftEmptyStillRenamesTheQuality()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "Nennstaerke=J", "QualitaetUmbenennen=J");
+        Head(app, "btBLO", "tbNennstaerke=27");
+        TestApp.Tap(app.formPOS, "btClose");
+        FormINPUTAFTER a = app.formINPUTAFTER;
+        Assert.Same(a, app.activeForm);
+        Assert.Equal("27", Text(a, "tbNennstaerke"));
+        Put(a, "tbNennstaerke", "");
+        TestApp.Tap(a, "btDel");
+        TestApp.Control<TextBox>(a, "tbQualitaetKuerzel").Focus();
+        Pick(a, 0);
+        TestApp.Tap(a, "btEnter");
+        Assert.Same(f, app.activeForm);
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF WHERE QualitaetKuerzel = 'A' AND Nennstaerke IS NULL"));
+      });
+    }
+
+    [Fact]
     public void CorrectionChangesThicknessAndLengthAndRecomputes()
     {
       TestApp.Run(app =>
