@@ -375,6 +375,8 @@ namespace DorvoTec {
 				} 
 				catch (Exception ex) {
 					myGlobals.theApp.WriteToLogFile(this.ToString() + " btEnter_Click 1 ", ex);
+					myGlobals.theApp.ShowMessageOk("Eingabe fehlt!");
+					return;
 				}
 			}
 			if (this.cbLaenge.CheckState == CheckState.Checked) {
@@ -396,6 +398,8 @@ namespace DorvoTec {
 				} 
 				catch (Exception ex) {
 					myGlobals.theApp.WriteToLogFile(this.ToString() + " btEnter_Click 2 ", ex);
+					myGlobals.theApp.ShowMessageOk("Eingabe fehlt!");
+					return;
 				}
 			}
 
@@ -413,18 +417,19 @@ namespace DorvoTec {
 			}
 
 			myGlobals.theApp.ShowInfo("Daten werden geändert...");
+			bool ok = true;
 
 			if (this.cbStaerke.CheckState == CheckState.Checked) { 
 				// Thickness is changed before length. The length query runs afterwards and matches
 				// on length alone, so it also reaches rows whose thickness was just changed.
-				this.ChangePOSlval("Staerke", staerkealt, staerkeneu, "Staerke_Temp", staerkeneu2);
+				ok = this.ChangePOSlval("Staerke", staerkealt, staerkeneu, "Staerke_Temp", staerkeneu2);
 			}
 			if (this.cbLaenge.CheckState == CheckState.Checked) { 
-				this.ChangePOSlval("Laenge", laengealt, laengeneu, "Laenge_Temp", laengeneu2);
+				ok = this.ChangePOSlval("Laenge", laengealt, laengeneu, "Laenge_Temp", laengeneu2) && ok;
 			}
 
 			myGlobals.theApp.HideInfo();
-			myGlobals.theApp.ShowMessageOk("Änderungen abgeschlossen!");
+			myGlobals.theApp.ShowMessageOk(ok ? "Änderungen abgeschlossen!" : "Fehler bei Änderungen!");
 
 		}
 
@@ -472,15 +477,16 @@ namespace DorvoTec {
 							myGlobals.theApp.WriteToLogFile(this.ToString() + " ChangePOSlval 2 ", ex);
 						}
 						// Each row is saved inside the loop; rows already saved stay changed if a
-						// later row fails.
-						myGlobals.theApp.dsPOS.SaveDs();
+						// later row fails, and the failure is reported to the caller.
+						if (!myGlobals.theApp.dsPOS.SaveDs()) return(false);
 						// A saved row leaves the result unless the value stays the same.
 						if (newval == oldval) myGlobals.theApp.dsPOS.MoveNext();
 					}
 					return (true);
 				}
 				else { 
-					return(false);
+					// No row with the old value: nothing to change, which is no failure.
+					return(true);
 				}
 			}
 			catch (Exception ex) {

@@ -569,6 +569,30 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void CorrectionRefusesANumberWithAPoint()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        Head(app, "btPAK");
+        Enter(app.formPOS, "30", "103", "13");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        OnRow(f, 0, "btKorrektur");
+        FormKORREKTUR k = app.formKORREKTUR;
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, "cbLaenge"), new object[] { EventArgs.Empty });
+        Put(k, "tbLaengeAlt", "103");
+        Put(k, "tbLaengeNeu", "1.5");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(k, "btEnter");
+          Assert.Equal(new[] { "Eingabe fehlt!" }, boxes.Texts);
+        }
+        Assert.Equal("4017/133900", Sizes(1));
+      });
+    }
+
+    [Fact]
     public void AutomaticBackupAfterEvery50thNewRowAndOnLeaving()
     {
       string dir = TestApp.Dir + "capture_backup";
