@@ -310,6 +310,33 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void HeadRefusesLettersAsPackageOrBlockNumber()
+    {
+      TestApp.Run(app =>
+      {
+        Open(app);
+        Tab(app.formAUSWAHLERFASSUNG, 0);
+        TestApp.Tap(app.formAUSWAHLERFASSUNG, "btBLO");
+        FormKOPF k = app.formKOPF;
+        // Letters from the alpha keyboard: Enter keeps the head open on the box; a number then saves.
+        foreach (string box in new[] { "tbpk_PaketNr", "tbpk_BlockNr" })
+        {
+          Put(k, box, "");
+          TestApp.Tap(k, "btkeyb_alpha");
+          TestApp.Type(k, "a");
+          TestApp.Tap(k, "btEnter");
+          Assert.Same(k, app.activeForm);
+          Assert.True(TestApp.Control<TextBox>(k, box).Focused);
+          TestApp.Tap(k, "bt123");
+          Put(k, box, "1");
+        }
+        TestApp.Tap(k, "btEnter");
+        Assert.Same(app.formPOS, app.activeForm);
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF WHERE pk_PaketNr = 1 AND pk_BlockNr = 1"));
+      });
+    }
+
+    [Fact]
     public void BlockListRenumberingMovesPositionsAndDeleteAsksTwice()
     {
       TestApp.Run(app =>
@@ -471,6 +498,27 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void InputAfterWithThicknessLeftEmptyStillRenamesTheQuality()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "Nennstaerke=J", "QualitaetUmbenennen=J");
+        Head(app, "btBLO", "tbNennstaerke=27");
+        TestApp.Tap(app.formPOS, "btClose");
+        FormINPUTAFTER a = app.formINPUTAFTER;
+        Assert.Same(a, app.activeForm);
+        Assert.Equal("27", Text(a, "tbNennstaerke"));
+        Put(a, "tbNennstaerke", "");
+        TestApp.Tap(a, "btDel");
+        TestApp.Control<TextBox>(a, "tbQualitaetKuerzel").Focus();
+        Pick(a, 0);
+        TestApp.Tap(a, "btEnter");
+        Assert.Same(f, app.activeForm);
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM KOPF WHERE QualitaetKuerzel = 'A' AND Nennstaerke IS NULL"));
+      });
+    }
+
+    [Fact]
     public void CorrectionChangesThicknessAndLengthAndRecomputes()
     {
       TestApp.Run(app =>
@@ -517,6 +565,30 @@ namespace DorvoTec.Tests
           OnRow(f, 1, "btKorrektur");
           Assert.Equal(new[] { "Korrektur nur in PAK- und BLO-Erfassung möglich!" }, boxes.Texts);
         }
+      });
+    }
+
+    [Fact]
+    public void CorrectionRefusesANumberWithAPoint()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        Head(app, "btPAK");
+        Enter(app.formPOS, "30", "103", "13");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        OnRow(f, 0, "btKorrektur");
+        FormKORREKTUR k = app.formKORREKTUR;
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, "cbLaenge"), new object[] { EventArgs.Empty });
+        Put(k, "tbLaengeAlt", "103");
+        Put(k, "tbLaengeNeu", "1.5");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(k, "btEnter");
+          Assert.Equal(new[] { "Eingabe fehlt!" }, boxes.Texts);
+        }
+        Assert.Equal("4017/133900", Sizes(1));
       });
     }
 
