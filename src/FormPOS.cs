@@ -2995,9 +2995,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    // The quality must exist in dsEINZELQUALITAET. The lookup also copies its
-                    // description into the record.
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    // The quality must be given and exist in dsEINZELQUALITAET. The lookup also
+                    // copies its description into the record.
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3078,7 +3078,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3208,7 +3208,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3337,7 +3337,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 

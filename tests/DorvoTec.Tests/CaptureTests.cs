@@ -414,6 +414,48 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void EmptySingleQualityIsRefusedInEachMode()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "QualitaetEinzel=J");
+        // PAK: the full width saves by itself, but without a quality the record waits on it.
+        Head(app, "btPAK");
+        FormPOS p = app.formPOS;
+        Put(p, "tbStaerke", "27");
+        Enter(p, "", "400", "");
+        TestApp.Tap(p, "bt123");
+        Enter(p, "", "25");
+        Pump();
+        Assert.Equal(0, Num("SELECT COUNT(*) FROM POS"));
+        Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+        Pick(p, 0);
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM POS WHERE tk_EinzelqualitaetID = 1"));
+        TestApp.Tap(p, "btClose");
+        // QUE, PLA and parallel blocks save with Enter: refused the same way.
+        foreach (string[] v in new[] { new[] { "btQUE", "tbQuerschnitt1=100", "tbQuerschnitt2=50", "tbLaenge=300", "tbStueck=4" }, new[] { "btPLA", "tbStaerke=20", "tbLaenge=2.50", "tbBreite=1.25", "tbStueck=2" } })
+        {
+          Head(app, v[0]);
+          foreach (string b in v.Skip(1)) Put(p, b.Split('=')[0], b.Split('=')[1]);
+          TestApp.Tap(p, "btEnter");
+          Assert.Equal(1, Num("SELECT COUNT(*) FROM POS"));
+          Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+          TestApp.Tap(p, "btClose");
+        }
+        TestApp.Tap(f, "btPAR");
+        TestApp.Type(app.formINPUT, "2");
+        TestApp.Tap(app.formINPUT, "btEnter");
+        HeadFields(app);
+        HeadFields(app);
+        Enter(p, "27", "400");
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM POS"));
+        Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+      });
+    }
+
+    [Fact]
     public void QuickSwitchJumpsToPresetPackages()
     {
       TestApp.Run(app =>
