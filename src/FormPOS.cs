@@ -1610,6 +1610,10 @@ namespace DorvoTec
                 // "InitDialog 8".
                 Dataset.ExecSql(strSQLMySelect);
 
+                // With length presetting on, the first record of the package gives the length
+                // carried into new records, also when the package is opened again.
+                if ((PARAMETER.LaengeVorbelegung == "J") && !Dataset.Eof) m_VorbLaenge = Dataset.Load("Laenge_Temp").IsEmpty ? 0 : Dataset.Load("Laenge_Temp").lVal.Value;
+
                 Dataset.MoveLast();
 
                 // MoveLast stops on the last saved record. One more MoveNext puts the cursor past
@@ -2160,8 +2164,8 @@ tbNr.Text = Field("Nr").lVal.Value.ToString();
 tbStaerke.Text = Field(tbStaerke.DbField.Name).lVal.Value.ToString();
 
                             // With length presetting on, every new record gets the length of the
-                            // first record saved in this session (m_VorbLaenge). Otherwise it
-                            // copies the length of the previous record.
+                            // first record of the package (m_VorbLaenge). Otherwise it copies the
+                            // length of the previous record.
                             if (PARAMETER.LaengeVorbelegung == "J")
                             {
                                 Field(tbLaenge.DbField.Name).lVal = m_VorbLaenge;

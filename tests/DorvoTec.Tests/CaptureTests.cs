@@ -456,6 +456,28 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void LengthPresetComesFromThePackagesFirstRecord()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "LaengeVorbelegung=J");
+        Head(app, "btPAK");
+        Enter(app.formPOS, "27", "400", "25");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        Head(app, "btPAK");
+        Enter(app.formPOS, "27", "300", "25");
+        Pump();
+        Assert.Equal("300", Text(app.formPOS, "tbLaenge"));
+        TestApp.Tap(app.formPOS, "btClose");
+        // Package 1 opened again presets its own first length.
+        OnRow(f, 0, "btOeffnen");
+        Assert.StartsWith("P:1|", Text(app.formPOS, "lbTitle2"));
+        Assert.Equal("400", Text(app.formPOS, "tbLaenge"));
+      });
+    }
+
+    [Fact]
     public void QuickSwitchJumpsToPresetPackages()
     {
       TestApp.Run(app =>
