@@ -1053,8 +1053,9 @@ namespace DorvoTec
 
             if ((myGlobals.Erfassungsart == 2) || (myGlobals.Erfassungsart == 3))
             {
-                // Mode 3 starts at pair 0 of round 0. Mode 2 uses only pair 0, and zeroing PAR
-                // keeps the query loop below from adding other pairs.
+                // Mode 3 starts at pair 0 of round 0 until the records read below move it on. Mode
+                // 2 uses only pair 0, and zeroing PAR keeps the query loop below from adding other
+                // pairs.
                 if (myGlobals.Erfassungsart == 3)
                 {
                     m_iPARPage = 0;
@@ -1182,7 +1183,7 @@ namespace DorvoTec
                 {
                     // Mode 3 takes wood type and quality from the arrays filled for the parallel
                     // pairs instead of querying the header table. This is the label for pair 0;
-                    // MoveNext and MovePrev rewrite it as the pair changes.
+                    // the records read below, MoveNext and MovePrev rewrite it as the pair changes.
                     lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[0].ToString() + "|B:" + myGlobals.pk_BlockNr[0].ToString() + "|H:" + myGlobals.HolzartKuerzel[0] + "|Q:" + myGlobals.QualitaetKuerzel[0];
                 }
 
@@ -1620,6 +1621,15 @@ namespace DorvoTec
                 // the end (Eof), which is the position for a new record that SetFields fills with
                 // defaults. On an empty result the cursor is already at Eof, so no step is taken.
                 if (!Dataset.Eof) Dataset.MoveNext();
+
+                // The records of the parallel pairs lie in rounds of PAR in pair order, so the new
+                // record past them belongs to the pair after the last saved one.
+                if (myGlobals.Erfassungsart == 3)
+                {
+                    m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
+                    m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
+                    lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
+                }
             }
             catch (Exception ex)
             {
@@ -4289,6 +4299,14 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
             Dataset.MoveFirst();
 
+            // The first record belongs to pair 0 of round 0 in parallel entry.
+            if (myGlobals.Erfassungsart == 3)
+            {
+                m_iPARLine = 0;
+                m_iPARPage = 0;
+                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
+            }
+
             ClearFields();
 
             Read();
@@ -4311,6 +4329,14 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
             if (!Dataset.Eof)
             {
                 Dataset.MoveNext();
+            }
+
+            // As in InitDialog, the new record belongs to the pair after the last saved one.
+            if (myGlobals.Erfassungsart == 3)
+            {
+                m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
+                m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
+                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
             }
 
             SetPrev();

@@ -478,6 +478,40 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void ParallelStartAndEndKeysFollowTheirPair()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        TestApp.Tap(f, "btPAR");
+        TestApp.Type(app.formINPUT, "2");
+        TestApp.Tap(app.formINPUT, "btEnter");
+        HeadFields(app);
+        HeadFields(app);
+        FormPOS p = app.formPOS;
+        // Block 1, block 2, block 1: the next record is block 2 of round 2.
+        Enter(p, "27", "400", "25");
+        Pump();
+        Enter(p, "30", "300");
+        TestApp.Tap(p, "btEnter");
+        TestApp.Type(p, "20");
+        Pump();
+        Assert.StartsWith("P:1|B:2|", Text(p, "lbTitle2"));
+        TestApp.Tap(p, "btMenu");
+        TestApp.Tap(p, "btAnfang");
+        Assert.StartsWith("P:1|B:1|", Text(p, "lbTitle2"));
+        Assert.Equal("25", Text(p, "tbBreite"));
+        TestApp.Tap(p, "btMenu");
+        TestApp.Tap(p, "btEnde");
+        Assert.StartsWith("P:1|B:2|", Text(p, "lbTitle2"));
+        Assert.Equal("2", Text(p, "tbNr"));
+        Assert.Equal("30", Text(p, "tbStaerke"));
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal("1/1 1/2 2/1 2/2", string.Join(" ", Enumerable.Range(0, 4).Select(i => Num("SELECT Nr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i) + "/" + Num("SELECT pk_BlockNr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i))));
+      });
+    }
+
+    [Fact]
     public void QuickSwitchJumpsToPresetPackages()
     {
       TestApp.Run(app =>
