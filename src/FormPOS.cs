@@ -3693,8 +3693,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
         /// <summary>
         /// Copies at most 700 qualities into the global lookup arrays and sets the page count of
-        /// the quality keyboard. The count is i / page_length + 1. For example, with page_length
-        /// 20, 40 entries give 3 pages and 39 give 2. With no entries there is still one page.
+        /// the quality keyboard. The count is (i - 1) / page_length + 1. For example, with
+        /// page_length 20, 40 entries give 2 pages and 41 give 3. With no entries there is still
+        /// one page.
         /// </summary>
         private void FillBOOK_EinzelQualitaet()
         {
@@ -3719,7 +3720,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                 else
                 {
                     myKeyboards.keyb_POS_einzelqualitaet.act_page = 1;
-                    myKeyboards.keyb_POS_einzelqualitaet.tot_pages = (i / myKeyboards.keyb_POS_einzelqualitaet.page_length) + 1;
+                    myKeyboards.keyb_POS_einzelqualitaet.tot_pages = ((i - 1) / myKeyboards.keyb_POS_einzelqualitaet.page_length) + 1;
                 }
             }
             catch (Exception ex)
