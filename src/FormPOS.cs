@@ -1053,8 +1053,9 @@ namespace DorvoTec
 
             if ((myGlobals.Erfassungsart == 2) || (myGlobals.Erfassungsart == 3))
             {
-                // Mode 3 starts at pair 0 of round 0. Mode 2 uses only pair 0, and zeroing PAR
-                // keeps the query loop below from adding other pairs.
+                // Mode 3 starts at pair 0 of round 0 until the records read below move it on. Mode
+                // 2 uses only pair 0, and zeroing PAR keeps the query loop below from adding other
+                // pairs.
                 if (myGlobals.Erfassungsart == 3)
                 {
                     m_iPARPage = 0;
@@ -1182,7 +1183,7 @@ namespace DorvoTec
                 {
                     // Mode 3 takes wood type and quality from the arrays filled for the parallel
                     // pairs instead of querying the header table. This is the label for pair 0;
-                    // MoveNext and MovePrev rewrite it as the pair changes.
+                    // the records read below, MoveNext and MovePrev rewrite it as the pair changes.
                     lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[0].ToString() + "|B:" + myGlobals.pk_BlockNr[0].ToString() + "|H:" + myGlobals.HolzartKuerzel[0] + "|Q:" + myGlobals.QualitaetKuerzel[0];
                 }
 
@@ -1610,12 +1611,25 @@ namespace DorvoTec
                 // "InitDialog 8".
                 Dataset.ExecSql(strSQLMySelect);
 
+                // With length presetting on, the first record of the package gives the length
+                // carried into new records, also when the package is opened again.
+                if ((PARAMETER.LaengeVorbelegung == "J") && !Dataset.Eof) m_VorbLaenge = Dataset.Load("Laenge_Temp").IsEmpty ? 0 : Dataset.Load("Laenge_Temp").lVal.Value;
+
                 Dataset.MoveLast();
 
                 // MoveLast stops on the last saved record. One more MoveNext puts the cursor past
                 // the end (Eof), which is the position for a new record that SetFields fills with
                 // defaults. On an empty result the cursor is already at Eof, so no step is taken.
                 if (!Dataset.Eof) Dataset.MoveNext();
+
+                // The records of the parallel pairs lie in rounds of PAR in pair order, so the new
+                // record past them belongs to the pair after the last saved one.
+                if (myGlobals.Erfassungsart == 3)
+                {
+                    m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
+                    m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
+                    lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
+                }
             }
             catch (Exception ex)
             {
@@ -2160,8 +2174,8 @@ tbNr.Text = Field("Nr").lVal.Value.ToString();
 tbStaerke.Text = Field(tbStaerke.DbField.Name).lVal.Value.ToString();
 
                             // With length presetting on, every new record gets the length of the
-                            // first record saved in this session (m_VorbLaenge). Otherwise it
-                            // copies the length of the previous record.
+                            // first record of the package (m_VorbLaenge). Otherwise it copies the
+                            // length of the previous record.
                             if (PARAMETER.LaengeVorbelegung == "J")
                             {
                                 Field(tbLaenge.DbField.Name).lVal = m_VorbLaenge;
@@ -2995,9 +3009,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    // The quality must exist in dsEINZELQUALITAET. The lookup also copies its
-                    // description into the record.
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    // The quality must be given and exist in dsEINZELQUALITAET. The lookup also
+                    // copies its description into the record.
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3078,7 +3092,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3208,7 +3222,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3337,7 +3351,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3679,8 +3693,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
         /// <summary>
         /// Copies at most 700 qualities into the global lookup arrays and sets the page count of
-        /// the quality keyboard. The count is i / page_length + 1. For example, with page_length
-        /// 20, 40 entries give 3 pages and 39 give 2. With no entries there is still one page.
+        /// the quality keyboard. The count is (i - 1) / page_length + 1. For example, with
+        /// page_length 20, 40 entries give 2 pages and 41 give 3. With no entries there is still
+        /// one page.
         /// </summary>
         private void FillBOOK_EinzelQualitaet()
         {
@@ -3705,7 +3720,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                 else
                 {
                     myKeyboards.keyb_POS_einzelqualitaet.act_page = 1;
-                    myKeyboards.keyb_POS_einzelqualitaet.tot_pages = (i / myKeyboards.keyb_POS_einzelqualitaet.page_length) + 1;
+                    myKeyboards.keyb_POS_einzelqualitaet.tot_pages = ((i - 1) / myKeyboards.keyb_POS_einzelqualitaet.page_length) + 1;
                 }
             }
             catch (Exception ex)
@@ -4285,6 +4300,14 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
             Dataset.MoveFirst();
 
+            // The first record belongs to pair 0 of round 0 in parallel entry.
+            if (myGlobals.Erfassungsart == 3)
+            {
+                m_iPARLine = 0;
+                m_iPARPage = 0;
+                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
+            }
+
             ClearFields();
 
             Read();
@@ -4307,6 +4330,14 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
             if (!Dataset.Eof)
             {
                 Dataset.MoveNext();
+            }
+
+            // As in InitDialog, the new record belongs to the pair after the last saved one.
+            if (myGlobals.Erfassungsart == 3)
+            {
+                m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
+                m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
+                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
             }
 
             SetPrev();

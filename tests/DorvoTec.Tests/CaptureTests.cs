@@ -441,6 +441,104 @@ namespace DorvoTec.Tests
     }
 
     [Fact]
+    public void EmptySingleQualityIsRefusedInEachMode()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "QualitaetEinzel=J");
+        // PAK: the full width saves by itself, but without a quality the record waits on it.
+        Head(app, "btPAK");
+        FormPOS p = app.formPOS;
+        Put(p, "tbStaerke", "27");
+        Enter(p, "", "400", "");
+        TestApp.Tap(p, "bt123");
+        Enter(p, "", "25");
+        Pump();
+        Assert.Equal(0, Num("SELECT COUNT(*) FROM POS"));
+        Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+        Pick(p, 0);
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM POS WHERE tk_EinzelqualitaetID = 1"));
+        TestApp.Tap(p, "btClose");
+        // QUE, PLA and parallel blocks save with Enter: refused the same way.
+        foreach (string[] v in new[] { new[] { "btQUE", "tbQuerschnitt1=100", "tbQuerschnitt2=50", "tbLaenge=300", "tbStueck=4" }, new[] { "btPLA", "tbStaerke=20", "tbLaenge=2.50", "tbBreite=1.25", "tbStueck=2" } })
+        {
+          Head(app, v[0]);
+          foreach (string b in v.Skip(1)) Put(p, b.Split('=')[0], b.Split('=')[1]);
+          TestApp.Tap(p, "btEnter");
+          Assert.Equal(1, Num("SELECT COUNT(*) FROM POS"));
+          Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+          TestApp.Tap(p, "btClose");
+        }
+        TestApp.Tap(f, "btPAR");
+        TestApp.Type(app.formINPUT, "2");
+        TestApp.Tap(app.formINPUT, "btEnter");
+        HeadFields(app);
+        HeadFields(app);
+        Enter(p, "27", "400");
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal(1, Num("SELECT COUNT(*) FROM POS"));
+        Assert.True(TestApp.Control<TextBox>(p, "tbtk_QualitaetID").Focused);
+      });
+    }
+
+    [Fact]
+    public void LengthPresetComesFromThePackagesFirstRecord()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app, "LaengeVorbelegung=J");
+        Head(app, "btPAK");
+        Enter(app.formPOS, "27", "400", "25");
+        Pump();
+        TestApp.Tap(app.formPOS, "btClose");
+        Head(app, "btPAK");
+        Enter(app.formPOS, "27", "300", "25");
+        Pump();
+        Assert.Equal("300", Text(app.formPOS, "tbLaenge"));
+        TestApp.Tap(app.formPOS, "btClose");
+        // Package 1 opened again presets its own first length.
+        OnRow(f, 0, "btOeffnen");
+        Assert.StartsWith("P:1|", Text(app.formPOS, "lbTitle2"));
+        Assert.Equal("400", Text(app.formPOS, "tbLaenge"));
+      });
+    }
+
+    [Fact]
+    public void ParallelStartAndEndKeysFollowTheirPair()
+    {
+      TestApp.Run(app =>
+      {
+        FormAUSWAHLERFASSUNG f = Open(app);
+        TestApp.Tap(f, "btPAR");
+        TestApp.Type(app.formINPUT, "2");
+        TestApp.Tap(app.formINPUT, "btEnter");
+        HeadFields(app);
+        HeadFields(app);
+        FormPOS p = app.formPOS;
+        // Block 1, block 2, block 1: the next record is block 2 of round 2.
+        Enter(p, "27", "400", "25");
+        Pump();
+        Enter(p, "30", "300");
+        TestApp.Tap(p, "btEnter");
+        TestApp.Type(p, "20");
+        Pump();
+        Assert.StartsWith("P:1|B:2|", Text(p, "lbTitle2"));
+        TestApp.Tap(p, "btMenu");
+        TestApp.Tap(p, "btAnfang");
+        Assert.StartsWith("P:1|B:1|", Text(p, "lbTitle2"));
+        Assert.Equal("25", Text(p, "tbBreite"));
+        TestApp.Tap(p, "btMenu");
+        TestApp.Tap(p, "btEnde");
+        Assert.StartsWith("P:1|B:2|", Text(p, "lbTitle2"));
+        Assert.Equal("2", Text(p, "tbNr"));
+        Assert.Equal("30", Text(p, "tbStaerke"));
+        TestApp.Tap(p, "btEnter");
+        Assert.Equal("1/1 1/2 2/1 2/2", string.Join(" ", Enumerable.Range(0, 4).Select(i => Num("SELECT Nr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i) + "/" + Num("SELECT pk_BlockNr FROM POS ORDER BY identity_id LIMIT 1 OFFSET " + i))));
+      });
+    }
+
+    [Fact]
     public void QuickSwitchJumpsToPresetPackages()
     {
       TestApp.Run(app =>
