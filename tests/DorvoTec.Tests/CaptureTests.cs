@@ -639,6 +639,17 @@ namespace DorvoTec.Tests
         }
         foreach (string cb in new[] { "cbStaerke", "cbLaenge" })
           typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, cb), new object[] { EventArgs.Empty });
+        // A new length with a point is refused and nothing changes.
+        Put(k, "tbStaerkeAlt", "30");
+        Put(k, "tbStaerkeNeu", "25");
+        Put(k, "tbLaengeAlt", "103");
+        Put(k, "tbLaengeNeu", "1.5");
+        using (MessageBoxes boxes = new MessageBoxes())
+        {
+          TestApp.Tap(k, "btEnter");
+          Assert.Equal(new[] { "Eingabe fehlt!" }, boxes.Texts);
+        }
+        Assert.Equal("4017/133900 7725/257500", Sizes(1));
         // Then the same values again: every row is changed once and the correction ends.
         foreach (string[] v in new[] { new[] { "30", "25", "103", "300" }, new[] { "25", "25", "300", "300" } })
         {
@@ -663,30 +674,6 @@ namespace DorvoTec.Tests
           OnRow(f, 1, "btKorrektur");
           Assert.Equal(new[] { "Korrektur nur in PAK- und BLO-Erfassung möglich!" }, boxes.Texts);
         }
-      });
-    }
-
-    [Fact]
-    public void CorrectionRefusesANumberWithAPoint()
-    {
-      TestApp.Run(app =>
-      {
-        FormAUSWAHLERFASSUNG f = Open(app);
-        Head(app, "btPAK");
-        Enter(app.formPOS, "30", "103", "13");
-        Pump();
-        TestApp.Tap(app.formPOS, "btClose");
-        OnRow(f, 0, "btKorrektur");
-        FormKORREKTUR k = app.formKORREKTUR;
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TestApp.Control<CheckBox>(k, "cbLaenge"), new object[] { EventArgs.Empty });
-        Put(k, "tbLaengeAlt", "103");
-        Put(k, "tbLaengeNeu", "1.5");
-        using (MessageBoxes boxes = new MessageBoxes())
-        {
-          TestApp.Tap(k, "btEnter");
-          Assert.Equal(new[] { "Eingabe fehlt!" }, boxes.Texts);
-        }
-        Assert.Equal("4017/133900", Sizes(1));
       });
     }
 
