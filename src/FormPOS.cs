@@ -1622,14 +1622,8 @@ namespace DorvoTec
                 // defaults. On an empty result the cursor is already at Eof, so no step is taken.
                 if (!Dataset.Eof) Dataset.MoveNext();
 
-                // The records of the parallel pairs lie in rounds of PAR in pair order, so the new
-                // record past them belongs to the pair after the last saved one.
-                if (myGlobals.Erfassungsart == 3)
-                {
-                    m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
-                    m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
-                    lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
-                }
+                // The new record past the saved ones belongs to the pair after the last saved one.
+                if (myGlobals.Erfassungsart == 3) SetPARPosition(Dataset.RecordCount);
             }
             catch (Exception ex)
             {
@@ -3011,7 +3005,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
                 {
                     // The quality must be given and exist in dsEINZELQUALITAET. The lookup also
                     // copies its description into the record.
-                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3092,7 +3086,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3109,9 +3103,9 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
         /// <summary>
         /// Linear search through the quality table. On a match it writes the description into
         /// EinzelqualitaetBezeichnung as a side effect. It leaves the table cursor on the match, or
-        /// at Eof when there is none.
+        /// at Eof when there is none, as for an empty id.
         /// </summary>
-        private bool pf_tk_EinzelqualitaetID(long id)
+        private bool pf_tk_EinzelqualitaetID(long? id)
         {
             try
             {
@@ -3222,7 +3216,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -3351,7 +3345,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
                 if (PARAMETER.QualitaetEinzel == "J")
                 {
-                    if (Field("tk_EinzelqualitaetID").IsEmpty || !pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal.Value))
+                    if (!pf_tk_EinzelqualitaetID(Field("tk_EinzelqualitaetID").lVal))
                     {
                         tbtk_QualitaetID.Focus();
 
@@ -4301,12 +4295,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
             Dataset.MoveFirst();
 
             // The first record belongs to pair 0 of round 0 in parallel entry.
-            if (myGlobals.Erfassungsart == 3)
-            {
-                m_iPARLine = 0;
-                m_iPARPage = 0;
-                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
-            }
+            if (myGlobals.Erfassungsart == 3) SetPARPosition(0);
 
             ClearFields();
 
@@ -4314,6 +4303,18 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
 
             SetPrev();
             SetFocus();
+        }
+
+        /// <summary>
+        /// Parallel entry: the records of the pairs lie in rounds of PAR in pair order, so the
+        /// record at this index (from 0) belongs to pair index % PAR of round index / PAR. The
+        /// title shows that pair.
+        /// </summary>
+        private void SetPARPosition(int index)
+        {
+            m_iPARLine = index % myGlobals.PAR;
+            m_iPARPage = index / myGlobals.PAR;
+            lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
         }
 
         private void btEnde_Click(object sender, EventArgs e)
@@ -4333,12 +4334,7 @@ tbStueck.Text = Field(tbStueck.DbField.Name).lVal.Value.ToString();
             }
 
             // As in InitDialog, the new record belongs to the pair after the last saved one.
-            if (myGlobals.Erfassungsart == 3)
-            {
-                m_iPARLine = Dataset.RecordCount % myGlobals.PAR;
-                m_iPARPage = Dataset.RecordCount / myGlobals.PAR;
-                lbTitle2.Text = "P:" + myGlobals.pk_PaketNr[m_iPARLine].ToString() + "|B:" + myGlobals.pk_BlockNr[m_iPARLine].ToString() + "|H:" + myGlobals.HolzartKuerzel[m_iPARLine] + "|Q:" + myGlobals.QualitaetKuerzel[m_iPARLine];
-            }
+            if (myGlobals.Erfassungsart == 3) SetPARPosition(Dataset.RecordCount);
 
             SetPrev();
 
